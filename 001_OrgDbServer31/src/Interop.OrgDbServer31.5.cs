@@ -1,0 +1,434 @@
+namespace OrgDbServer31
+{
+
+	public enum OrgDbErrorEnum
+	{
+		ORGDB_E_DOCTYPENOTEMBEDDABLE = -2147217247,
+		ORGDB_E_NOOLECLASS = -2147217248,
+		ORGDB_E_CIRCULARREFERENCE = -2147217252,
+		ORGDB_E_AUTOCOUNTFULL = -2147217255,
+		ORGDB_E_AUTOCOUNTINDEX = -2147217257,
+		ORGDB_E_UNIQUEINDEX = -2147217258,
+		ORGDB_E_DOCUMENTHEADERCHANGED = -2147217275,
+		ORGDB_E_DOCUMENTDELETED = -2147217274,
+		ORGDB_E_DOCUMENTLOCKED = -2147217276,
+		ORGDB_E_RECORDCHANGED = -2147217277,
+		ORGDB_E_RECORDDELETED = -2147217278,
+		ORGDB_E_ILLEGALFIELDVALUE = -2147217290,
+		ORGDB_E_DOCFIELD = -2147217296,
+		ORGDB_E_DOCFIELDVALUE = -2147217295,
+		ORGDB_E_INVALIDEXPRFORINDEX = -2147217299,
+		ORGDB_E_EXPRFROMOTHERTABLE = -2147217300,
+		ORGDB_E_DEFAULTFROMSAMETABLE = -2147217301,
+		ORGDB_E_NORETURNVALUE = -2147217303,
+		ORGDB_E_VALSTACKOVERFLOW = -2147217302,
+		ORGDB_E_EOF = -2147217280,
+		ORGDB_E_ILLEGALTYPE = -2147217322,
+		ORGDB_E_NOSQLEQUIVALENT = -2147217313,
+		ORGDB_E_USERNOTFOUND = -2147217311,
+		ORGDB_E_TYPEMISMATCH = -2147217323,
+		ORGDB_E_SYNTAXERROR = -2147217324,
+		ORGDB_E_DUPVARNAME = -2147217325,
+		ORGDB_E_ADOWRONGASSUMPTION = -2147217216,
+		ORGDB_E_SUBSCRIPTONNONARRAY = -2147217314,
+		ORGDB_E_NOSUBSCRIPT = -2147217315,
+		ORGDB_E_NOCUSTOMFUNCTION = -2147217304,
+		ORGDB_E_EVALARGUMENTINVALID = -2147217306,
+		ORGDB_E_FUNCTIONNOTFOUND = -2147217307,
+		ORGDB_E_VARNOTFOUND = -2147217308,
+		ORGDB_E_FIELDNOTFOUND = -2147217309,
+		ORGDB_E_TABLENOTFOUND = -2147217310,
+		ORGDB_E_PROPERTYNOTFOUND = -2147217312,
+		ORGDB_E_NOBOOLVALUE = -2147217316,
+		ORGDB_E_NOSTRINGVALUE = -2147217317,
+		ORGDB_E_NODATEVALUE = -2147217318,
+		ORGDB_E_NODOUBLEVALUE = -2147217319,
+		ORGDB_E_NOLONGVALUE = -2147217320,
+		ORGDB_E_NODOCUMENTVALUE = -2147217321,
+		ORGDB_S_READING = 266246,
+		ORGDB_S_TRANSACTING = 266247,
+		ORGDB_S_PARTIALSUCCESS = 266244,
+		ORGDB_S_EOF = 266256,
+		ORGDB_S_CHANGED = 266241,
+		ORGDB_S_UNCHANGED = 266242,
+		ORGDB_E_INVALIDVARTYPE = -2147217326,
+		ORGDB_E_INVALIDFIELDTYPE = -2147217327,
+		ORGDB_E_INVALIDNAME = -2147217328,
+		ORGDB_E_DUPREF = -2147217329,
+		ORGDB_E_DUPNAME = -2147217330,
+		ORGDB_E_CLIENTABORT = -2147217331,
+		ORGDB_E_READONLY = -2147217332,
+		ORGDB_E_PRIVATEUSERPROP = -2147217333,
+		ORGDB_E_NOWRITEPERMISSION = -2147217334,
+		ORGDB_E_NOREADPERMISSION = -2147217335,
+		ORGDB_E_NOADMINRIGHTS = -2147217336,
+		ORGDB_E_NODELETEPERMISSION = -2147217337,
+		ORGDB_E_USEDININDEX = -2147217338,
+		ORGDB_E_NOINSERTPERMISSION = -2147217339,
+		ORGDB_E_CANTINSERTINTOVIEW = -2147217200,
+		ORGDB_E_TOOMANYTABLES = -2147217340,
+		ORGDB_E_TOOMANYPERMANENTUSERS = -2147217341,
+		ORGDB_E_WRONGSERIALNUMBER = -2147217343,
+		ORGDB_E_OBJECTNOTFOUND = -2147217344,
+		ORGDB_E_ADDONLICENSEMISSING = -2147217342,
+		ORGDB_E_PASSIVEADMINUSER = -2147217354,
+		ORGDB_E_USERLOGGEDON = -2147217353,
+		ORGDB_E_LICENSEEXPIRED = -2147217352,
+		ORGDB_E_LICENSEFEATUREMISSING = -2147217351,
+		ORGDB_E_CANTDELETEOBJECT = -2147217350,
+		ORGDB_E_MUSTNOTTRANSACT = -2147217349,
+		ORGDB_E_INACTIVEUSERINOTHERSESSION = -2147217348,
+		ORGDB_E_TOOMANYCONCURRENTUSERS = -2147217347,
+		ORGDB_E_NOCONCURRENTUSERS = -2147217346,
+		ORGDB_E_CANTCHANGEADMINRIGHTSFORACTIVEUSER = -2147217345,
+		ORGDB_E_TOOMANYUSERS = -2147217355,
+		ORGDB_E_ADMINRIGHTSREQUIRED = -2147217356,
+		ORGDB_E_INACTIVEUSER = -2147217357,
+		ORGDB_E_WRONGPASSWORD = -2147217358,
+		ORGDB_E_INVALIDPASSWORD = -2147217359,
+		ORGDB_E_INVALIDUSERNAME = -2147217360,
+		ORGDB_E_TESTLICENSE = -2147217361,
+		ORGDB_E_NOMORESESSIONS = -2147217362,
+		ORGDB_E_CANTCHANGELICENSETYPE = -2147217363,
+		ORGDB_E_INVALIDLICENSEVERSION = -2147217364,
+		ORGDB_E_INVALIDLICENSE = -2147217365,
+		ORGDB_E_DUPKEY = -2147217367,
+		ORGDB_E_KEYNOTFOUND = -2147217368,
+		ORGDB_E_TRANSACTING = -2147217369,
+		ORGDB_E_SHUTDOWNLOCK = -2147217370,
+		ORGDB_E_WRITELOCK = -2147217371,
+		ORGDB_E_READLOCK = -2147217372,
+		ORGDB_E_SESSIONLOCK = -2147217373,
+		ORGDB_E_FLUSHFILEBUFFERS = -2147217374,
+		ORGDB_E_CANTWRITETOFILE = -2147217375,
+		ORGDB_E_CANTREADFROMFILE = -2147217376,
+		ORGDB_E_SESSION = -2147217377,
+		ORGDB_E_ALREADYCONNECTED = -2147217378,
+		ORGDB_E_NOTCONNECTED = -2147217379,
+		ORGDB_E_CANTWRITEDOC = -2147217244,
+		ORGDB_E_DOCFILENOTFOUND = -2147217245,
+		ORGDB_E_OPENDOCFROMSHELL = -2147217246,
+		ORGDB_E_ANALYSE = -2147217380,
+		ORGDB_E_INVALIDOPENMODE = -2147217381,
+		ORGDB_E_CANTMOVEFILE = -2147217382,
+		ORGDB_E_CANTDELETEFILE = -2147217383,
+		ORGDB_E_CANTCOPYFILE = -2147217384,
+		ORGDB_E_CANTCREATEFILE = -2147217385,
+		ORGDB_E_CANTCREATETEMPFILE = -2147217386,
+		ORGDB_E_CANTOPENSESSIONFILE = -2147217387,
+		ORGDB_E_CANTCREATEDATABASEFILE = -2147217388,
+		ORGDB_E_CANTOPENDATABASEFILE = -2147217389,
+		ORGDB_E_CANTOPENCONNECTION = -2147217390,
+		ORGDB_E_FILENAME = -2147217391,
+		ORGDB_E_FILENOTFOUND = -2147217392,
+		ORGDB_E_SHUTDOWN = -2147217393,
+		ORGDB_E_CANTCREATETIMER = -2147217400,
+		ORGDB_E_CANTCREATEADOOBJECT = -2147217401,
+		ORGDB_E_LOCALENOTINSTALLED = -2147217402,
+		ORGDB_E_CANTCREATECONVERTOBJECT = -2147217403,
+		ORGDB_E_CANTCREATESQLEXPORTOBJECT = -2147217404,
+		ORGDB_E_NOTENOUGHDISKSPACE = -2147217406,
+		ORGDB_E_INVALIDKEYSTORAGEVERSION = -2147217407,
+		ORGDB_E_NEEDCOMPACT = -2147217227,
+		ORGDB_E_INVALIDFILEFORMAT = -2147217226,
+		ORGDB_E_OLDFILEFORMAT = -2147217225,
+		ORGDB_E_FEATUREDISABLED = -2147217224,
+		ORGDB_E_NOADMINLICENSE = -2147217223,
+		ORGDB_E_WRONGFIELDREDIRECTION = -2147217215,
+		ORGDB_E_WRONGTABLETYPE = -2147217214,
+		ORGDB_E_NODOCREADPERMISSION = -2147217199,
+		ORGDB_E_NODOCWRITEPERMISSION = -2147217198,
+		ORGDB_E_NORECORDREADPERMISSION = -2147217197,
+		ORGDB_E_NORECORDWRITEPERMISSION = -2147217196,
+		ORGDB_E_NORECORDDELETEPERMISSION = -2147217195,
+		ORGDB_S_RECORDNOTFOUND = 266258,
+		ORGDB_E_DEVELOPMENTUSER = -2147217194,
+		ORGDB_E_DBLICENSE = -2147217193,
+		ORGDB_E_CURRENTUSER = -2147217192,
+		ORGDB_E_LASTADMINUSER = -2147217191,
+		ORGDB_E_NOFIELDINPUT = -2147217292,
+		ORGDB_E_NOFIELDUPDATE = -2147217291,
+		ORGDB_S_NOP = 266272,
+		ORGDB_S_SOURCECODEERROR = 266288,
+		ORGDB_S_TESTLICENSE = 266304,
+		ORGDB_S_COMPACTERROR = 266320,
+		ORGDB_E_FEATURECODE = -2147217190,
+		ORGDB_E_MASTERINDEXNOTUNIQUE = -2147217253,
+		ORGDB_E_BINARYOBJECTLOCKED = -2147217232,
+		ORGDB_E_NOBINARYDATA = -2147217231,
+		ORGDB_E_BINARYDATANOTLOCKED = -2147217230,
+		ORGDB_E_OLDSERVERVERSION = -2147217229,
+		ORGDB_E_NEWSERVERVERSION = -2147217228,
+		ORGDB_E_NOACTIVEINDEX = -2147217256,
+	}
+
+	public enum OrgDbFieldEvalModesEnum
+	{
+		ORGDB_FIELDEVALMODE_READ = 0,
+		ORGDB_FIELDEVALMODE_WRITE = 1,
+		ORGDB_FIELDEVALMODE_DUMMY = 2,
+		ORGDB_FIELDEVALMODE_EMPTY = 3,
+		ORGDB_FIELDEVALMODE_DEFAULTOREMPTY = 4,
+		ORGDB_FIELDEVALMODE_DEFAULTORERROR = 5,
+		ORGDB_FIELDEVALMODE_NOFIELDVARACCESS = 6
+	}
+
+	public enum OrgDbFieldTypesEnum
+	{
+		ORGDB_FIELDTYPE_LONG = 3,
+		ORGDB_FIELDTYPE_DOUBLE = 5,
+		ORGDB_FIELDTYPE_DATE = 7,
+		ORGDB_FIELDTYPE_BSTR = 8,
+		ORGDB_FIELDTYPE_BOOL = 11,
+		ORGDB_FIELDTYPE_DOCUMENT = 13
+	}
+
+	public enum OrgDbGetValuesEnum
+	{
+		ORGDB_GETVALUES_NORMAL = 0,
+		[System.Runtime.InteropServices.TypeLibVar(64)]
+		ORGDB_GETVALUES_BINARYRECORDOIDS = 1,
+		ORGDB_GETVALUES_NOPROGRESS = 2,
+		ORGDB_GETVALUES_FASTDOC = 4,
+		ORGDB_GETVALUES_NOTIMESLICE = 8
+	}
+
+	public enum OrgDbLicenseEnum
+	{
+		ORGDB_LICENSE_PERMANENT = 0,
+		ORGDB_LICENSE_TEST = 1,
+		ORGDB_LICENSE_TEMPORARY = 2,
+		ORGDB_LICENSE_TEMPORARYTEST = 3,
+		ORGDB_LICENSE_ADDON = 4,
+		ORGDB_LICENSE_DBFEATURE = 8
+	}
+
+	public enum OrgDbNavEnum
+	{
+		ORGDB_NAV_NORMAL = 0,
+		ORGDB_NAV_NOEOF = 1,
+		ORGDB_NAV_NORELATIONS = 16,
+		ORGDB_NAV_NOFIXRELATIONS = 32,
+		ORGDB_NAV_NOREPOSITION = 64,
+		ORGDB_NAV_NOSKIPCACHE = 128,
+		ORGDB_NAV_NOEVENTS = 256,
+		ORGDB_NAV_NOBEFOREEVENTS = 512
+	}
+
+	public enum OrgDbNewSessionEnum
+	{
+		ORGDB_NEWSESSION_NORMAL = 0,
+		ORGDB_NEWSESSION_RECONNECT = 1
+	}
+
+	public enum OrgDbOpenEnum
+	{
+		ORGDB_OPEN_NORMAL = 0,
+		ORGDB_OPEN_EXCLUSIVE = 16,
+		ORGDB_OPEN_READONLY = 32,
+		ORGDB_OPEN_NEWSESSION = 256,
+		ORGDB_OPEN_AUTOCOMPACT = 8192,
+		ORGDB_OPEN_DELETEJOURNAL = 16384,
+		ORGDB_OPEN_ADMIN_DATABASE = 65536,
+		ORGDB_OPEN_ADMIN_USERS = 131072,
+		ORGDB_OPEN_ADMIN_ALL = 196608
+	}
+
+	public enum OrgDbProgressEnum
+	{
+		[System.Runtime.InteropServices.TypeLibVar(128)]
+		ORGDB_PROGRESS_FIRST = 0,
+		ORGDB_PROGRESS_READLOCK = 0,
+		ORGDB_PROGRESS_BEGINTRANSACTIONLOCK = 1,
+		ORGDB_PROGRESS_WRITELOCK = 2,
+		ORGDB_PROGRESS_SHUTDOWNLOCK = 3,
+		ORGDB_PROGRESS_COMMIT = 4,
+		ORGDB_PROGRESS_FREEINGMEMORY = 5,
+		ORGDB_PROGRESS_ANALYSE = 6,
+		ORGDB_PROGRESS_FREEINGTREE = 7,
+		ORGDB_PROGRESS_WAITINGFORSHUTDOWN = 8,
+		ORGDB_PROGRESS_COPYING = 9,
+		ORGDB_PROGRESS_REINDEXING = 10,
+		ORGDB_PROGRESS_SEARCHINGTEXT = 11,
+		ORGDB_PROGRESS_MODIFYINGFIELDS = 12,
+		ORGDB_PROGRESS_MARKINGRECORDS = 13,
+		ORGDB_PROGRESS_REPLACINGRECORDS = 14,
+		ORGDB_PROGRESS_DELETINGRECORDS = 15,
+		ORGDB_PROGRESS_CLEARINGRECORDS = 16,
+		ORGDB_PROGRESS_FREEINGINDEXTREES = 17,
+		ORGDB_PROGRESS_COMPACTING = 18,
+		ORGDB_PROGRESS_SUM = 19,
+		ORGDB_PROGRESS_CREATINGJOURNAL = 20,
+		ORGDB_PROGRESS_CONVERTINGDATABASE = 21,
+		ORGDB_PROGRESS_GETTINGVALUES = 22,
+		ORGDB_PROGRESS_SQLEXECUTINGQUERY = 23,
+		ORGDB_PROGRESS_SQLREADINGDATA = 24,
+		ORGDB_PROGRESS_SQLWRITINGDATA = 25,
+		ORGDB_PROGRESS_IMPORTDBF = 26,
+		[System.Runtime.InteropServices.TypeLibVar(128)]
+		ORGDB_PROGRESS_LAST = 27
+	}
+
+	public enum OrgDbSaveAsEnum
+	{
+		ORGDB_SAVEAS_NORMAL = 0,
+		ORGDB_SAVEAS_EMPTY = 1,
+		ORGDB_SAVEAS_SELECTEDONLY = 2,
+		ORGDB_SAVEAS_NOENCRYPTION = 16
+	}
+
+	public enum OrgDbSqlExpressionEnum
+	{
+		ORGDB_SQLEX_NORMAL = 0,
+		ORGDB_SQLEX_NOALIAS = 1,
+		ORGDB_SQLEX_NOMEMOFIELDS = 2
+	}
+
+	public enum OrgDbStdVerbsEnum
+	{
+		ORGDB_STDVERB_SHOW = -1,
+		ORGDB_STDVERB_OPEN = -2,
+		ORGDB_STDVERB_HIDE = -3,
+		ORGDB_STDVERB_UIACTIVATE = -4,
+		ORGDB_STDVERB_INPLACEACTIVATE = -5,
+		ORGDB_STDVERB_DISCARDUNDOSTATE = -6,
+		ORGDB_STDVERB_PRIMARY = 0
+	}
+
+	public enum OrgDbSumEnum
+	{
+		ORGDB_SUM_NORMAL = 0,
+		ORGDB_SUM_ORDERBY_GROUP = 0,
+		ORGDB_SUM_ORDERBY_COUNT = 1,
+		ORGDB_SUM_ORDERBY_SUM = 2,
+		ORGDB_SUM_ORDERBY_MIN = 3,
+		ORGDB_SUM_ORDERBY_MAX = 4,
+		ORGDB_SUM_ORDERBY_AVG = 5,
+		ORGDB_SUM_ORDERBY_VAR = 6,
+		ORGDB_SUM_ORDERBY_STDEV = 7,
+		ORGDB_SUM_DOUBLE = 0,
+		ORGDB_SUM_CURRENCY = 32,
+		ORGDB_SUM_NOVARIANCE = 64
+	}
+
+	public enum OrgDbTableChangedEnum
+	{
+		ORGDB_TC_CONTENT = 1,
+		ORGDB_TC_MARKED = 2,
+		ORGDB_TC_MULTIPLEMARKS = 4,
+		ORGDB_TC_SELECTION = 256,
+		ORGDB_TC_INDEX = 512,
+		ORGDB_TC_VISIBILITY = 1024,
+		ORGDB_TC_RECCOUNT = 4096,
+		ORGDB_TC_RELATED = 65536
+	}
+
+	public enum OrgDbTableTypesEnum
+	{
+		ORGDB_TABLETYPE_KS = 0,
+		ORGDB_TABLETYPE_SQL = 1
+	}
+
+	public enum OrgDbTransactionTypesEnum
+	{
+		ORGDB_XTYPE_ALL = 0,
+		ORGDB_XTYPE_KS = 1,
+		ORGDB_XTYPE_SQL = 2,
+		ORGDB_XTYPE_TABLE = 4,
+		ORGDB_XTYPE_DOCUMENT = 8,
+		ORGDB_XTYPE_LOCKNOW = -2147483648
+	}
+
+	public enum OrgDbUserActivityEnum
+	{
+		ORGDB_USERACTIVITY_PASSIVE = 0,
+		ORGDB_USERACTIVITY_PERMANENT = 1,
+		ORGDB_USERACTIVITY_CONCURRENT = 2
+	}
+
+	public enum OrgDbUserMarksEnum
+	{
+		ORGDB_USERMARKS_NORMAL = 0,
+		ORGDB_USERMARKS_AND = 1,
+		ORGDB_USERMARKS_OR = 2,
+		ORGDB_USERMARKS_INVERTBEFORE = 4,
+		ORGDB_USERMARKS_INVERTAFTER = 8,
+		ORGDB_USERMARKS_INVERT = 16
+	}
+
+	public enum OrgDbValTypesEnum
+	{
+		ORGDB_VALTYPE_LONG = 3,
+		ORGDB_VALTYPE_DOUBLE = 5,
+		ORGDB_VALTYPE_DATE = 7,
+		ORGDB_VALTYPE_BSTR = 8,
+		ORGDB_VALTYPE_BOOL = 11,
+		ORGDB_VALTYPE_ARRAY = 8192
+	}
+
+	[System.Runtime.InteropServices.ComImport()]
+	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
+	[System.Runtime.InteropServices.Guid("8B31150F-4DA9-4CBD-8397-7EC1CE9E00EB")]
+	[System.Runtime.InteropServices.ComSourceInterfaces("OrgDbServer31.ParserEventsDisp\0OrgDbServer31.ParserEventsDual\0\0")]
+	public class ParserClass : _Parser, Parser, ParserEventsDisp_Event, ParserEventsDual_Event
+	{
+		[System.Runtime.InteropServices.DispId(1610743809)]
+		[System.Runtime.InteropServices.TypeLibFunc(65)]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
+		public extern virtual ParserRequest _CreateRequest([System.Runtime.InteropServices.In(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrExpr);
+
+		[System.Runtime.InteropServices.DispId(1610743813)]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		public extern virtual int CheckExpression([System.Runtime.InteropServices.In(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrExpr, [System.Runtime.InteropServices.Optional()] out int plErrorNumber);
+
+		[System.Runtime.InteropServices.DispId(1610743814)]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
+		public extern virtual ParserRequest CreateRequest([System.Runtime.InteropServices.In(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrExpr, [System.Runtime.InteropServices.In()] OrgDbCreateRequestEnum Options = OrgDbCreateRequestEnum.ORGDB_CREATEREQUEST_NORMAL);
+	}
+
+	[System.Runtime.InteropServices.ComVisible(false)]
+	public delegate void ParserEventsDual_MsgBoxEventHandler([System.Runtime.InteropServices.In(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object varDisplayValue);
+
+	[System.Runtime.InteropServices.ComVisible(false)]
+	public delegate void ParserEventsDual_ClientTextEventHandler([System.Runtime.InteropServices.In(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrId, [System.Runtime.InteropServices.Out(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] out string pbstrClientText);
+
+	[System.Runtime.InteropServices.ComVisible(false)]
+	public delegate void ParserEventsDisp_MsgBoxEventHandler([System.Runtime.InteropServices.In(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object varDisplayValue);
+
+	[System.Runtime.InteropServices.ComVisible(false)]
+	public delegate void ParserEventsDisp_ClientTextEventHandler([System.Runtime.InteropServices.In(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrId, [System.Runtime.InteropServices.Out(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] out string pbstrClientText);
+
+	[System.Runtime.InteropServices.ComImport()]
+	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FDual)]
+	[System.Runtime.InteropServices.Guid("23CB9504-2D2E-436F-82DC-49C23EC0BE80")]
+	[System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+	public interface ParserEventsDual
+	{
+
+		[System.Runtime.InteropServices.DispId(1)]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		void MsgBox([System.Runtime.InteropServices.In(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object varDisplayValue);
+
+		[System.Runtime.InteropServices.DispId(2)]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		void ClientText([System.Runtime.InteropServices.In(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrId, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] out string pbstrClientText);
+	}
+
+	[System.Runtime.InteropServices.ComImport()]
+	[System.Runtime.InteropServices.Guid("CBD1830F-E084-4004-ADA2-DF411C1BF740")]
+	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+	[System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
+	public interface ParserEventsDisp
+	{
+
+		[System.Runtime.InteropServices.DispId(1)]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		void MsgBox([System.Runtime.InteropServices.In(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object varDisplayValue);
+
+		[System.Runtime.InteropServices.DispId(2)]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		void ClientText([System.Runtime.InteropServices.In(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrId, [System.Runtime.InteropServices.Out(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] out string pbstrClientText);
+	}
+}
