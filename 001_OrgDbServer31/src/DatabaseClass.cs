@@ -10,7 +10,7 @@ namespace OrgDbServer31
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("OrgDbServer31.DatabaseEventsDisp\0OrgDbServer31.DatabaseEventsDual\0\0")]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
-    public class DatabaseClass : _Database, Database, DatabaseEventsDisp_Event, DatabaseEventsDual_Event
+    public class DatabaseClass : _Database, Database
     {
         
         [DispId(1610743808)]

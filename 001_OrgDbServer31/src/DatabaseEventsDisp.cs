@@ -89,4 +89,22 @@ namespace OrgDbServer31
     
     [ComVisible(false)]
     public delegate void DatabaseEventsDisp_ShutdownExEventHandler([In()] int hrError);
+    
+    [ComEventInterface(typeof(DatabaseEventsDisp), typeof(DatabaseEventsDisp_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface DatabaseEventsDisp_Event
+    {
+        event DatabaseEventsDisp_ShutdownEventHandler Shutdown;
+        event DatabaseEventsDisp_DocumentCreatedEventHandler DocumentCreated;
+        event DatabaseEventsDisp_DocumentOpenEventHandler DocumentOpen;
+        event DatabaseEventsDisp_DocumentClosedEventHandler DocumentClosed;
+        event DatabaseEventsDisp_DocumentVerbEventHandler DocumentVerb;
+        event DatabaseEventsDisp_ProgressEventHandler Progress;
+        event DatabaseEventsDisp_ShutdownWarningEventHandler ShutdownWarning;
+        event DatabaseEventsDisp_AbortingEventHandler Aborting;
+        event DatabaseEventsDisp_ErrorEventHandler Error;
+        event DatabaseEventsDisp_SqlStructureConsistencyEventHandler SqlStructureConsistency;
+        event DatabaseEventsDisp_ShutdownExEventHandler ShutdownEx;
+    }
 }

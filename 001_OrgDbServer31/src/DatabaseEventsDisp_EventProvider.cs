@@ -803,12 +803,11 @@ namespace OrgDbServer31
         }
 
         /// <summary>
-        /// Runs the class's Finalize logic directly, then tells the garbage collector not to run
-        /// the finalizer again later. It does not take the lock used by the event accessors.
+        /// Only tells the garbage collector not to finalize this instance; the sinks stay advised.
+        /// It does not take the lock used by the event accessors.
         /// </summary>
         public void Dispose()
         {
-            Finalize();
             GC.SuppressFinalize(this);
         }
     }

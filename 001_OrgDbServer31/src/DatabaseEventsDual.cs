@@ -89,4 +89,21 @@ namespace OrgDbServer31
     
     [ComVisible(false)]
     public delegate void DatabaseEventsDual_ShutdownExEventHandler([In()] int hrError);
+    
+    [ComVisible(false)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface DatabaseEventsDual_Event
+    {
+        event DatabaseEventsDual_ShutdownEventHandler Shutdown;
+        event DatabaseEventsDual_DocumentCreatedEventHandler DocumentCreated;
+        event DatabaseEventsDual_DocumentOpenEventHandler DocumentOpen;
+        event DatabaseEventsDual_DocumentClosedEventHandler DocumentClosed;
+        event DatabaseEventsDual_DocumentVerbEventHandler DocumentVerb;
+        event DatabaseEventsDual_ProgressEventHandler Progress;
+        event DatabaseEventsDual_ShutdownWarningEventHandler ShutdownWarning;
+        event DatabaseEventsDual_AbortingEventHandler Aborting;
+        event DatabaseEventsDual_ErrorEventHandler Error;
+        event DatabaseEventsDual_SqlStructureConsistencyEventHandler SqlStructureConsistency;
+        event DatabaseEventsDual_ShutdownExEventHandler ShutdownEx;
+    }
 }

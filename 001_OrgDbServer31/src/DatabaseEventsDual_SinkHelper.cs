@@ -136,8 +136,9 @@ namespace OrgDbServer31
         /// <summary>
         ///OnProgress
         ///</summary>
-        public void Progress(OrgDbServer31.OrgDbProgressEnum a, double b, System.DateTime c, object d, ref bool e)
+        public void Progress(OrgDbServer31.OrgDbProgressEnum a, double b, System.DateTime c, object d, out bool e)
         {
+            e = false;
             if ((this.m_ProgressDelegate != null))
             {
                 this.m_ProgressDelegate(a, b, c, d, out e);
@@ -160,8 +161,9 @@ namespace OrgDbServer31
         /// <summary>
         ///OnAborting
         ///</summary>
-        public void Aborting(int a, int b, ref bool c)
+        public void Aborting(int a, int b, out bool c)
         {
+            c = false;
             if ((this.m_AbortingDelegate != null))
             {
                 this.m_AbortingDelegate(a, b, out c);

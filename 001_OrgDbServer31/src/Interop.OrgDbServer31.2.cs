@@ -56,7 +56,7 @@ namespace OrgDbServer31 {
         /// Each call creates a separate sink and a separate Advise registration. Adding the same
         /// handler twice therefore gives two registrations, each needing its own removal.
         /// </summary>
-        public void add_Changed(TableEventsDisp_ChangedEventHandler handler) {
+        public event TableEventsDisp_ChangedEventHandler Changed { add {
             System.Threading.Monitor.Enter(this);
             try {
                 // This is the first subscription, or the first after the last one was removed:
@@ -75,7 +75,7 @@ namespace OrgDbServer31 {
                 sink.m_dwCookie = cookie;
                 // Only this sink's Changed delegate is set and its other delegate fields stay
                 // null, which is how the remove methods for other events pass it over.
-                sink.m_ChangedDelegate = handler;
+                sink.m_ChangedDelegate = value;
                 // One list holds sinks of every event kind, so its count is the total number of
                 // live registrations on this connection point.
                 m_aEventSinkHelpers.Add(sink);
@@ -89,7 +89,7 @@ namespace OrgDbServer31 {
         /// drops it from the list. A handler that was never added, or was already removed, leaves
         /// everything unchanged and raises no error.
         /// </summary>
-        public void remove_Changed(TableEventsDisp_ChangedEventHandler handler) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 // The list is null before the first add and again after the last removal; in that
@@ -108,7 +108,7 @@ namespace OrgDbServer31 {
                             // built delegate for the same method on the same object therefore
                             // finds the sink added earlier.
                             if (((sink.m_ChangedDelegate != null) 
-                                        && (sink.m_ChangedDelegate.Equals(handler) != false))) {
+                                        && (sink.m_ChangedDelegate.Equals(value) != false))) {
                                 // RemoveAt shifts later sinks down one place, but the loop breaks
                                 // straight afterwards, so the shifted index is never read.
                                 m_aEventSinkHelpers.RemoveAt(index);
@@ -138,14 +138,14 @@ namespace OrgDbServer31 {
             } finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
 
         /// <summary>
         /// Follows the same Init-on-demand, Advise and record steps as add_Changed, but the new
         /// sink carries only the BeforeWrite delegate.
         /// </summary>
-        public void add_BeforeWrite(TableEventsDisp_BeforeWriteEventHandler handler) {
+        public event TableEventsDisp_BeforeWriteEventHandler BeforeWrite { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_ConnectionPoint == null) {
@@ -155,7 +155,7 @@ namespace OrgDbServer31 {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sink, out cookie);
                 sink.m_dwCookie = cookie;
-                sink.m_BeforeWriteDelegate = handler;
+                sink.m_BeforeWriteDelegate = value;
                 m_aEventSinkHelpers.Add(sink);
             } finally {
                 System.Threading.Monitor.Exit(this);
@@ -166,7 +166,7 @@ namespace OrgDbServer31 {
         /// Matches on m_BeforeWriteDelegate only, so a sink registered for another event is never
         /// unadvised here, even if it holds an equal handler.
         /// </summary>
-        public void remove_BeforeWrite(TableEventsDisp_BeforeWriteEventHandler handler) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_aEventSinkHelpers != null) {
@@ -176,7 +176,7 @@ namespace OrgDbServer31 {
                         do {
                             OrgDbServer31.TableEventsDisp_SinkHelper sink = ((OrgDbServer31.TableEventsDisp_SinkHelper)(m_aEventSinkHelpers[index]));
                             if (((sink.m_BeforeWriteDelegate != null) 
-                                        && (sink.m_BeforeWriteDelegate.Equals(handler) != false))) {
+                                        && (sink.m_BeforeWriteDelegate.Equals(value) != false))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                                 // Any sinks still registered, of this or another event kind, keep
@@ -196,13 +196,13 @@ namespace OrgDbServer31 {
             } finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// Adds a BeforeInsert registration. The shared lock means this cannot interleave with an
         /// Init or a release started by another add or remove on this instance.
         /// </summary>
-        public void add_BeforeInsert(TableEventsDisp_BeforeInsertEventHandler handler) {
+        public event TableEventsDisp_BeforeInsertEventHandler BeforeInsert { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_ConnectionPoint == null) {
@@ -212,7 +212,7 @@ namespace OrgDbServer31 {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sink, out cookie);
                 sink.m_dwCookie = cookie;
-                sink.m_BeforeInsertDelegate = handler;
+                sink.m_BeforeInsertDelegate = value;
                 m_aEventSinkHelpers.Add(sink);
             } finally {
                 System.Threading.Monitor.Exit(this);
@@ -223,7 +223,7 @@ namespace OrgDbServer31 {
         /// Removing the last BeforeInsert sink releases the connection point only if no sink of any
         /// other kind is left, because the release test uses the total count.
         /// </summary>
-        public void remove_BeforeInsert(TableEventsDisp_BeforeInsertEventHandler handler) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_aEventSinkHelpers != null) {
@@ -233,7 +233,7 @@ namespace OrgDbServer31 {
                         do {
                             OrgDbServer31.TableEventsDisp_SinkHelper sink = ((OrgDbServer31.TableEventsDisp_SinkHelper)(m_aEventSinkHelpers[index]));
                             if (((sink.m_BeforeInsertDelegate != null) 
-                                        && (sink.m_BeforeInsertDelegate.Equals(handler) != false))) {
+                                        && (sink.m_BeforeInsertDelegate.Equals(value) != false))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                                 if ((eventCount > 1)) {
@@ -251,13 +251,13 @@ namespace OrgDbServer31 {
             } finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// Each SearchingText subscription costs its own Advise call to the component and receives
         /// its own cookie.
         /// </summary>
-        public void add_SearchingText(TableEventsDisp_SearchingTextEventHandler handler) {
+        public event TableEventsDisp_SearchingTextEventHandler SearchingText { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_ConnectionPoint == null) {
@@ -267,7 +267,7 @@ namespace OrgDbServer31 {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sink, out cookie);
                 sink.m_dwCookie = cookie;
-                sink.m_SearchingTextDelegate = handler;
+                sink.m_SearchingTextDelegate = value;
                 m_aEventSinkHelpers.Add(sink);
             } finally {
                 System.Threading.Monitor.Exit(this);
@@ -278,7 +278,7 @@ namespace OrgDbServer31 {
         /// The scan starts at index 0, so when the same handler was added more than once, the
         /// earliest registration is the one unadvised.
         /// </summary>
-        public void remove_SearchingText(TableEventsDisp_SearchingTextEventHandler handler) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_aEventSinkHelpers != null) {
@@ -288,7 +288,7 @@ namespace OrgDbServer31 {
                         do {
                             OrgDbServer31.TableEventsDisp_SinkHelper sink = ((OrgDbServer31.TableEventsDisp_SinkHelper)(m_aEventSinkHelpers[index]));
                             if (((sink.m_SearchingTextDelegate != null) 
-                                        && (sink.m_SearchingTextDelegate.Equals(handler) != false))) {
+                                        && (sink.m_SearchingTextDelegate.Equals(value) != false))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                                 if ((eventCount > 1)) {
@@ -306,13 +306,13 @@ namespace OrgDbServer31 {
             } finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// Init is reached here only when m_ConnectionPoint is null, so a provider that already has
         /// subscribers for other events reuses the existing connection point.
         /// </summary>
-        public void add_Reindexing(TableEventsDisp_ReindexingEventHandler handler) {
+        public event TableEventsDisp_ReindexingEventHandler Reindexing { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_ConnectionPoint == null) {
@@ -322,7 +322,7 @@ namespace OrgDbServer31 {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sink, out cookie);
                 sink.m_dwCookie = cookie;
-                sink.m_ReindexingDelegate = handler;
+                sink.m_ReindexingDelegate = value;
                 m_aEventSinkHelpers.Add(sink);
             } finally {
                 System.Threading.Monitor.Exit(this);
@@ -334,7 +334,7 @@ namespace OrgDbServer31 {
         /// index 0 because its Reindexing field is null, then removes index 1. The connection point
         /// is kept because eventCount was 2.
         /// </summary>
-        public void remove_Reindexing(TableEventsDisp_ReindexingEventHandler handler) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_aEventSinkHelpers != null) {
@@ -344,7 +344,7 @@ namespace OrgDbServer31 {
                         do {
                             OrgDbServer31.TableEventsDisp_SinkHelper sink = ((OrgDbServer31.TableEventsDisp_SinkHelper)(m_aEventSinkHelpers[index]));
                             if (((sink.m_ReindexingDelegate != null) 
-                                        && (sink.m_ReindexingDelegate.Equals(handler) != false))) {
+                                        && (sink.m_ReindexingDelegate.Equals(value) != false))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                                 if ((eventCount > 1)) {
@@ -362,13 +362,13 @@ namespace OrgDbServer31 {
             } finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// Stores the handler in the sink's ModifyingFields slot. The cookie is set before the
         /// delegate, and both are set before the sink joins the list that the remove methods scan.
         /// </summary>
-        public void add_ModifyingFields(TableEventsDisp_ModifyingFieldsEventHandler handler) {
+        public event TableEventsDisp_ModifyingFieldsEventHandler ModifyingFields { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_ConnectionPoint == null) {
@@ -378,7 +378,7 @@ namespace OrgDbServer31 {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sink, out cookie);
                 sink.m_dwCookie = cookie;
-                sink.m_ModifyingFieldsDelegate = handler;
+                sink.m_ModifyingFieldsDelegate = value;
                 m_aEventSinkHelpers.Add(sink);
             } finally {
                 System.Threading.Monitor.Exit(this);
@@ -389,7 +389,7 @@ namespace OrgDbServer31 {
         /// When nothing matches, the loop ends with index equal to eventCount and the provider
         /// state is untouched.
         /// </summary>
-        public void remove_ModifyingFields(TableEventsDisp_ModifyingFieldsEventHandler handler) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_aEventSinkHelpers != null) {
@@ -399,7 +399,7 @@ namespace OrgDbServer31 {
                         do {
                             OrgDbServer31.TableEventsDisp_SinkHelper sink = ((OrgDbServer31.TableEventsDisp_SinkHelper)(m_aEventSinkHelpers[index]));
                             if (((sink.m_ModifyingFieldsDelegate != null) 
-                                        && (sink.m_ModifyingFieldsDelegate.Equals(handler) != false))) {
+                                        && (sink.m_ModifyingFieldsDelegate.Equals(value) != false))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                                 if ((eventCount > 1)) {
@@ -417,13 +417,13 @@ namespace OrgDbServer31 {
             } finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// Like the other add methods, holds the instance monitor for the whole of Init and Advise,
         /// so a remove on another thread waits until the sink is in the list.
         /// </summary>
-        public void add_BeforeDelete(TableEventsDisp_BeforeDeleteEventHandler handler) {
+        public event TableEventsDisp_BeforeDeleteEventHandler BeforeDelete { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_ConnectionPoint == null) {
@@ -433,7 +433,7 @@ namespace OrgDbServer31 {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sink, out cookie);
                 sink.m_dwCookie = cookie;
-                sink.m_BeforeDeleteDelegate = handler;
+                sink.m_BeforeDeleteDelegate = value;
                 m_aEventSinkHelpers.Add(sink);
             } finally {
                 System.Threading.Monitor.Exit(this);
@@ -444,7 +444,7 @@ namespace OrgDbServer31 {
         /// After the final removal here m_aEventSinkHelpers is null. A later remove call for any
         /// event then returns at the null check without touching the released connection point.
         /// </summary>
-        public void remove_BeforeDelete(TableEventsDisp_BeforeDeleteEventHandler handler) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_aEventSinkHelpers != null) {
@@ -454,7 +454,7 @@ namespace OrgDbServer31 {
                         do {
                             OrgDbServer31.TableEventsDisp_SinkHelper sink = ((OrgDbServer31.TableEventsDisp_SinkHelper)(m_aEventSinkHelpers[index]));
                             if (((sink.m_BeforeDeleteDelegate != null) 
-                                        && (sink.m_BeforeDeleteDelegate.Equals(handler) != false))) {
+                                        && (sink.m_BeforeDeleteDelegate.Equals(value) != false))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                                 if ((eventCount > 1)) {
@@ -472,15 +472,14 @@ namespace OrgDbServer31 {
             } finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
         #endregion
 
         /// <summary>
-        /// Runs the class's Finalize cleanup directly, then tells the garbage collector not to
-        /// finalize this instance later.
+        /// Only tells the garbage collector not to finalize this instance later; the sinks stay
+        /// advised.
         /// </summary>
         public void Dispose() {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -527,7 +526,7 @@ namespace OrgDbServer31 {
         /// Registers a MsgBox handler through a ParserEventsDisp_SinkHelper. MsgBox and ClientText
         /// subscriptions share this provider's single list and connection point.
         /// </summary>
-        public void add_MsgBox(ParserEventsDisp_MsgBoxEventHandler handler) {
+        public event ParserEventsDisp_MsgBoxEventHandler MsgBox { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_ConnectionPoint == null) {
@@ -538,7 +537,7 @@ namespace OrgDbServer31 {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sink, out cookie);
                 sink.m_dwCookie = cookie;
-                sink.m_MsgBoxDelegate = handler;
+                sink.m_MsgBoxDelegate = value;
                 m_aEventSinkHelpers.Add(sink);
             } finally {
                 System.Threading.Monitor.Exit(this);
@@ -549,7 +548,7 @@ namespace OrgDbServer31 {
         /// Only sinks with a non-null MsgBox delegate are compared, so ClientText sinks in the same
         /// list are passed over.
         /// </summary>
-        public void remove_MsgBox(ParserEventsDisp_MsgBoxEventHandler handler) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_aEventSinkHelpers != null) {
@@ -559,7 +558,7 @@ namespace OrgDbServer31 {
                         do {
                             OrgDbServer31.ParserEventsDisp_SinkHelper sink = ((OrgDbServer31.ParserEventsDisp_SinkHelper)(m_aEventSinkHelpers[index]));
                             if (((sink.m_MsgBoxDelegate != null) 
-                                        && (sink.m_MsgBoxDelegate.Equals(handler) != false))) {
+                                        && (sink.m_MsgBoxDelegate.Equals(value) != false))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                                 // eventCount counts both MsgBox and ClientText sinks. With one of
@@ -580,13 +579,13 @@ namespace OrgDbServer31 {
             } finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// Advises a new sink even when a MsgBox sink already exists, so a client subscribed to
         /// both events holds two cookies on the same connection point.
         /// </summary>
-        public void add_ClientText(ParserEventsDisp_ClientTextEventHandler handler) {
+        public event ParserEventsDisp_ClientTextEventHandler ClientText { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_ConnectionPoint == null) {
@@ -597,7 +596,7 @@ namespace OrgDbServer31 {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sink, out cookie);
                 sink.m_dwCookie = cookie;
-                sink.m_ClientTextDelegate = handler;
+                sink.m_ClientTextDelegate = value;
                 m_aEventSinkHelpers.Add(sink);
             } finally {
                 System.Threading.Monitor.Exit(this);
@@ -608,7 +607,7 @@ namespace OrgDbServer31 {
         /// When the ClientText sink removed here was the only registration, the connection point is
         /// released and set to null along with the list.
         /// </summary>
-        public void remove_ClientText(ParserEventsDisp_ClientTextEventHandler handler) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_aEventSinkHelpers != null) {
@@ -618,7 +617,7 @@ namespace OrgDbServer31 {
                         do {
                             OrgDbServer31.ParserEventsDisp_SinkHelper sink = ((OrgDbServer31.ParserEventsDisp_SinkHelper)(m_aEventSinkHelpers[index]));
                             if (((sink.m_ClientTextDelegate != null) 
-                                        && (sink.m_ClientTextDelegate.Equals(handler) != false))) {
+                                        && (sink.m_ClientTextDelegate.Equals(value) != false))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                                 if ((eventCount > 1)) {
@@ -636,15 +635,14 @@ namespace OrgDbServer31 {
             } finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
         #endregion
 
         /// <summary>
-        /// Calls Finalize explicitly, then calls SuppressFinalize so the garbage collector does not
-        /// finalize this instance again.
+        /// Calls SuppressFinalize so the garbage collector does not finalize this instance; the
+        /// sinks stay advised.
         /// </summary>
         public void Dispose() {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -692,7 +690,7 @@ namespace OrgDbServer31 {
         /// Holds the lock across Init, so two threads adding the first handlers at once cannot both
         /// run FindConnectionPoint and overwrite each other's list.
         /// </summary>
-        public void add_MsgBox(ParserEventsDual_MsgBoxEventHandler handler) {
+        public event ParserEventsDual_MsgBoxEventHandler MsgBox { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_ConnectionPoint == null) {
@@ -703,7 +701,7 @@ namespace OrgDbServer31 {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sink, out cookie);
                 sink.m_dwCookie = cookie;
-                sink.m_MsgBoxDelegate = handler;
+                sink.m_MsgBoxDelegate = value;
                 m_aEventSinkHelpers.Add(sink);
             } finally {
                 System.Threading.Monitor.Exit(this);
@@ -715,7 +713,7 @@ namespace OrgDbServer31 {
         /// match) and index 1 (match), unadvises that cookie, and keeps the connection point
         /// because eventCount was 2. Removing h1 then sees eventCount 1 and releases it.
         /// </summary>
-        public void remove_MsgBox(ParserEventsDual_MsgBoxEventHandler handler) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_aEventSinkHelpers != null) {
@@ -725,7 +723,7 @@ namespace OrgDbServer31 {
                         do {
                             OrgDbServer31.ParserEventsDual_SinkHelper sink = ((OrgDbServer31.ParserEventsDual_SinkHelper)(m_aEventSinkHelpers[index]));
                             if (((sink.m_MsgBoxDelegate != null) 
-                                        && (sink.m_MsgBoxDelegate.Equals(handler) != false))) {
+                                        && (sink.m_MsgBoxDelegate.Equals(value) != false))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                                 if ((eventCount > 1)) {
@@ -743,13 +741,13 @@ namespace OrgDbServer31 {
             } finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// The sink is created fresh for each call and never reused, so its cookie always belongs
         /// to exactly one Advise.
         /// </summary>
-        public void add_ClientText(ParserEventsDual_ClientTextEventHandler handler) {
+        public event ParserEventsDual_ClientTextEventHandler ClientText { add {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_ConnectionPoint == null) {
@@ -760,7 +758,7 @@ namespace OrgDbServer31 {
                 int cookie = 0;
                 m_ConnectionPoint.Advise(sink, out cookie);
                 sink.m_dwCookie = cookie;
-                sink.m_ClientTextDelegate = handler;
+                sink.m_ClientTextDelegate = value;
                 m_aEventSinkHelpers.Add(sink);
             } finally {
                 System.Threading.Monitor.Exit(this);
@@ -771,7 +769,7 @@ namespace OrgDbServer31 {
         /// Every change to the list and to the connection point fields happens inside this monitor,
         /// so a removal cannot overlap an add on the same provider.
         /// </summary>
-        public void remove_ClientText(ParserEventsDual_ClientTextEventHandler handler) {
+        remove {
             System.Threading.Monitor.Enter(this);
             try {
                 if (m_aEventSinkHelpers != null) {
@@ -781,7 +779,7 @@ namespace OrgDbServer31 {
                         do {
                             OrgDbServer31.ParserEventsDual_SinkHelper sink = ((OrgDbServer31.ParserEventsDual_SinkHelper)(m_aEventSinkHelpers[index]));
                             if (((sink.m_ClientTextDelegate != null) 
-                                        && (sink.m_ClientTextDelegate.Equals(handler) != false))) {
+                                        && (sink.m_ClientTextDelegate.Equals(value) != false))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                                 // Stops here while other sinks remain registered on the dual
@@ -803,15 +801,14 @@ namespace OrgDbServer31 {
             } finally {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
         #endregion
 
         /// <summary>
-        /// After the explicit Finalize call, SuppressFinalize keeps the garbage collector from
-        /// finalizing this instance later.
+        /// SuppressFinalize keeps the garbage collector from finalizing this instance later; the
+        /// sinks stay advised.
         /// </summary>
         public void Dispose() {
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -52,8 +52,9 @@ namespace OrgDbServer31
                 this.m_DocumentVerbDelegate(a, b);
             }
         }
-        public void Progress(OrgDbProgressEnum a, double b, System.DateTime c, object d, ref bool e) 
+        public void Progress(OrgDbProgressEnum a, double b, System.DateTime c, object d, out bool e) 
         {
+            e = false;
             if ((this.m_ProgressDelegate != null)) 
             {
                 this.m_ProgressDelegate(a, b, c, d, out e);
@@ -66,8 +67,9 @@ namespace OrgDbServer31
                 this.m_ShutdownWarningDelegate(a);
             }
         }
-        public void Aborting(int a, int b, ref bool c) 
+        public void Aborting(int a, int b, out bool c) 
         {
+            c = false;
             if ((this.m_AbortingDelegate != null)) 
             {
                 this.m_AbortingDelegate(a, b, out c);

@@ -370,7 +370,7 @@ namespace OrgDbServer31
 	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.Guid("8B31150F-4DA9-4CBD-8397-7EC1CE9E00EB")]
 	[System.Runtime.InteropServices.ComSourceInterfaces("OrgDbServer31.ParserEventsDisp\0OrgDbServer31.ParserEventsDual\0\0")]
-	public class ParserClass : _Parser, Parser, ParserEventsDisp_Event, ParserEventsDual_Event
+	public class ParserClass : _Parser, Parser
 	{
 		[System.Runtime.InteropServices.DispId(1610743809)]
 		[System.Runtime.InteropServices.TypeLibFunc(65)]

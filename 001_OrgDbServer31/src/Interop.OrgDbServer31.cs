@@ -2,7 +2,6 @@ namespace OrgDbServer31
 {
     using System.Runtime.InteropServices;
     using System;
-    using ADODB;
 
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FHidden)]
@@ -103,8 +102,9 @@ namespace OrgDbServer31
             return;
         }
 
-        public void ClientText(string a, ref string b)
+        public void ClientText(string a, out string b)
         {
+            b = null;
             if (m_ClientTextDelegate != null)
                 m_ClientTextDelegate(a, out b);
             return;
@@ -134,8 +134,9 @@ namespace OrgDbServer31
             return;
         }
 
-        public void ClientText(string a, ref string b)
+        public void ClientText(string a, out string b)
         {
+            b = null;
             if (m_ClientTextDelegate != null)
                 m_ClientTextDelegate(a, out b);
             return;

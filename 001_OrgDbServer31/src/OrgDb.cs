@@ -13,7 +13,7 @@ namespace OrgDbServer31
     [Guid("17B2504C-3482-4C89-8977-3F514E6455FD")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("OrgDbServer31.TableEventsDisp\0OrgDbServer31.TableEventsDual\0\0")]
-    public class TableClass : _Table, Table, TableEventsDisp_Event, TableEventsDual_Event
+    public class TableClass : _Table, Table
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610743810)]

@@ -162,19 +162,19 @@ namespace BRADAVAN
         [DispId(1610743808)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        Storage CreateStorage([Optional][In][MarshalAs(UnmanagedType.BStr)] string Name, [In] AxAccessMode AccessMode = AxAccessMode.axReadWrite);
+        Storage CreateStorage([Optional][In][MarshalAs(UnmanagedType.BStr)] string Name, [In] AxAccessMode AccessMode = AxAccessMode.axAccessReadWrite);
         [DispId(1610743809)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        Storage OpenStorage([In][MarshalAs(UnmanagedType.BStr)] string Name, [In] AxAccessMode AccessMode = AxAccessMode.axReadWrite, [In] bool inMemory = false);
+        Storage OpenStorage([In][MarshalAs(UnmanagedType.BStr)] string Name, [In] AxAccessMode AccessMode = AxAccessMode.axAccessReadWrite, [In] bool inMemory = false);
         [DispId(1610743810)]
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        Storage CreateStorageInMemory([In] AxAccessMode AccessMode = AxAccessMode.axReadWrite);
+        Storage CreateStorageInMemory([In] AxAccessMode AccessMode = AxAccessMode.axAccessReadWrite);
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610743811)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        Storage OpenStorageInMemory([In][MarshalAs(UnmanagedType.Struct)] object byteArray, [In] AxAccessMode AccessMode = AxAccessMode.axReadWrite);
+        Storage OpenStorageInMemory([In][MarshalAs(UnmanagedType.Struct)] object byteArray, [In] AxAccessMode AccessMode = AxAccessMode.axAccessReadWrite);
         [DispId(1610743812)]
         [return: MarshalAs(UnmanagedType.Interface)]
         [TypeLibFunc(64)]

@@ -50,6 +50,23 @@ namespace BRADAVAN {
 		public virtual extern void PreTerminate();
 		[DispId(1610743879)]
 		public virtual extern void AddMTProjectType([In][MarshalAs(UnmanagedType.BStr)] string Name, [In][MarshalAs(UnmanagedType.BStr)] string RegistryPath, [In][MarshalAs(UnmanagedType.BStr)] string HostObjectName, [In][MarshalAs(UnmanagedType.BStr)] string HostApplicationName, [In] int MajorVersion = 0, [In] int MinorVersion = 0, [In] bool AllowCommandLineExecution = false);
+		public virtual extern IApcProjects Projects {
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+		public virtual extern event ApcEvents_BeforeRunEventHandler BeforeRun;
+		public virtual extern event ApcEvents_AfterRunEventHandler AfterRun;
+		public virtual extern event ApcEvents_BeforePauseEventHandler BeforePause;
+		public virtual extern event ApcEvents_AfterPauseEventHandler AfterPause;
+		public virtual extern event ApcEvents_BeforeModalDialogEventHandler BeforeModalDialog;
+		public virtual extern event ApcEvents_AfterModalDialogEventHandler AfterModalDialog;
+		public virtual extern event ApcEvents_ActivateEventHandler Activate;
+		public virtual extern event ApcEvents_NameChangeEventHandler NameChange;
+		public virtual extern event ApcEvents_OpenProjectEventHandler OpenProject;
+		public virtual extern event ApcEvents_ShowHelpEventHandler ShowHelp;
+		public virtual extern event ApcEvents_FindFileEventHandler FindFile;
+		public virtual extern event ApcEvents_CreateMacroEventHandler CreateMacro;
+		public virtual extern event ApcEvents_HostCheckReferenceEventHandler HostCheckReference;
 	}
 
 	[ComImport]

@@ -114,6 +114,13 @@ namespace BRADAVAN
         [MethodImpl(MethodImplOptions.InternalCall)]
         void ChangeUserProtection([In()] bool Protected, [In()] [MarshalAs(UnmanagedType.BStr)] string Password);
 
+        VBIDE.VBProject VBProject
+        {
+            [return: MarshalAs(UnmanagedType.Interface)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+        }
+
     }
     
     /// <summary>
@@ -324,6 +331,15 @@ namespace BRADAVAN
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         Project Open([In()] AxProjectFlag Flags, [In()] [Optional()] [DefaultParameterValue(null)] [MarshalAs(UnmanagedType.Interface)] Storage Storage, [In()] [Optional()] [MarshalAs(UnmanagedType.IDispatch)] [IDispatchConstant] object ProjectItemCollection);
+
+        [DispId(0)]
+        Project this[[In()] [MarshalAs(UnmanagedType.Struct)] object Index]
+        {
+            [DispId(0)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+        }
 
     }
     

@@ -119,6 +119,8 @@ namespace BRADAVAN
         public virtual extern int AdviseIdeEvents([MarshalAs(UnmanagedType.Interface), In] IApcIdeEvents EventSink);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x60010009)]
         public virtual extern void UnadviseIdeEvents([In] int Cookie);
+        public virtual extern event ApcIdeEvents_ShowHideEventHandler ShowHide;
+        public virtual extern event ApcIdeEvents_ToolbarResetEventHandler ToolbarReset;
     }
 
     [ComImport, Guid("BA676C46-2813-4D30-A9D9-13DF79B58F55"), ClassInterface(ClassInterfaceType.None)]
@@ -183,7 +185,7 @@ namespace BRADAVAN
     public partial class ProjectClass : IApcProject, Project, ApcProjectEvents_Event
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x6001001f)]
-        public virtual extern void Save([Optional, DefaultParameterValue(false), In] bool ForceSave);
+        extern void IApcProject.Save([Optional, DefaultParameterValue(false), In] bool ForceSave);
         [DispId(0x60010020), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void SaveAs([MarshalAs(UnmanagedType.Interface), In] Storage Storage);
         [DispId(0x60010021), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -211,5 +213,21 @@ namespace BRADAVAN
         public virtual extern Scopes CreateScopes([DefaultParameterValue(true), Optional, In] bool AutoFill);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x6001002b)]
         public virtual extern void ChangeUserProtection([In] bool Protected, [MarshalAs(UnmanagedType.BStr), In] string Password);
+        public virtual extern VBIDE.VBProject VBProject
+        {
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        public virtual extern event ApcProjectEvents_ResetEventHandler Reset;
+        public virtual extern event ApcProjectEvents_SaveEventHandler Save;
+        public virtual extern event ApcProjectEvents_ProjectItemCreatedEventHandler ProjectItemCreated;
+        public virtual extern event ApcProjectEvents_ProjectItemDeleteEventHandler ProjectItemDelete;
+        public virtual extern event ApcProjectEvents_ModeChangeEventHandler ModeChange;
+        public virtual extern event ApcProjectEvents_NameChangeEventHandler NameChange;
+        public virtual extern event ApcProjectEvents_ProcedureAddEventHandler ProcedureAdd;
+        public virtual extern event ApcProjectEvents_ProcedureDeleteEventHandler ProcedureDelete;
+        public virtual extern event ApcProjectEvents_ModuleChangeEventHandler ModuleChange;
+        public virtual extern event ApcProjectEvents_OpenProjectItemEventHandler OpenProjectItem;
+        public virtual extern event ApcProjectEvents_ModuleDirtyChangeEventHandler ModuleDirtyChange;
     }
 }

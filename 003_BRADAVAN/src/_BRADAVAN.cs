@@ -50,7 +50,7 @@ namespace BRADAVAN
         public virtual extern void let_Extender([MarshalAs(UnmanagedType.IDispatch), In] object ppExtender);
         [DispId(1610743824)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void Activate();
+        extern void IApcControl.Activate();
         [DispId(1610743825)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void ViewEventHandler([MarshalAs(UnmanagedType.BStr), Optional, In] string EventName);
@@ -66,6 +66,7 @@ namespace BRADAVAN
         [DispId(1610743831)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Disable();
+        public virtual extern event ApcControlEvents_ActivateEventHandler Activate;
     }
 
     [ComImport]
@@ -195,6 +196,12 @@ namespace BRADAVAN
         [DispId(1610743879)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void AddMTProjectType([MarshalAs(UnmanagedType.BStr), In] string Name, [MarshalAs(UnmanagedType.BStr), In] string RegistryPath, [MarshalAs(UnmanagedType.BStr), In] string HostObjectName, [MarshalAs(UnmanagedType.BStr), In] string HostApplicationName, [In] int MajorVersion = 0, [In] int MinorVersion = 0, [In] bool AllowCommandLineExecution = false);
+        IApcProjects Projects
+        {
+            [return: MarshalAs(UnmanagedType.Interface)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+        }
     }
 
     [ComImport]
