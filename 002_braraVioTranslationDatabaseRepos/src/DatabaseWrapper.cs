@@ -4,6 +4,8 @@ using braraVio.Translation.Core;
 
 namespace braraVio.Translation.DatabaseRepository
 {
+    using Table = braraVio.Interop.DbServer.Table;
+
     public class DatabaseWrapper
     {
         private Database _database;

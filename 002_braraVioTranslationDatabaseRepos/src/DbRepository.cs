@@ -498,7 +498,7 @@ namespace braraVio.Translation.DatabaseRepository
 					{
 						((_Application)wordApp).Quit();
 
-						while (Marshal.ReleaseComObject(wordApp) != 0)
+						while (Marshal.IsComObject(wordApp) && Marshal.ReleaseComObject(wordApp) != 0)
 						{
 						}
 

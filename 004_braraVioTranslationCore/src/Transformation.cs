@@ -49,14 +49,14 @@ namespace braraVio.Translation.Core
             return prq.UsedPersistVars.OfType<PersistVar>().AsEnumerable();
         }
 
-        public static IEnumerable<Field> SafeUsedFields(ParserRequest prq)
+        public static IEnumerable<Interop.DbServer.Field> SafeUsedFields(ParserRequest prq)
         {
             try
             {
                 prq._EvaluateDummy();
             }
             catch { }
-            return prq.UsedFields.OfType<Field>().AsEnumerable();
+            return prq.UsedFields.OfType<Interop.DbServer.Field>().AsEnumerable();
         }
 
         public string Transform(ParserRequest prq, string identifier, out ParserRequest transformedPrq, bool cloneRequested)
