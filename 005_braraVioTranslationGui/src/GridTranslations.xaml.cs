@@ -30,7 +30,6 @@ using braraVio.Translation.DatabaseRepository;
 using Google.API.Translate;
 using TranslationClass = braraVio.Translation.Core.Translation;
 using Language = Google.API.Translate.Language;
-using braraVio.Translation.Gui.Logic;
 using System.Windows;
 
 namespace braraVio.Translation.Gui

@@ -40,6 +40,19 @@ using Application = braraVio.Interop.Data.Application;
 using ExprEditor = braraVio.Interop.ExprEditor.ExprEditor;
 using Document = Microsoft.Office.Interop.Word.Document;
 using VBComponent = Microsoft.Vbe.Interop.VBComponent;
+using Table = braraVio.Interop.DbServer.Table;
+using Field = braraVio.Interop.DbServer.Field;
+using Index = braraVio.Interop.DbServer.Index;
+using Tenant = braraVio.Interop.DbServer.Tenant;
+using UserMark = braraVio.Interop.DbServer.UserMark;
+using UserMarkExpression = braraVio.Interop.DbServer.UserMarkExpression;
+using SumExpression = braraVio.Interop.DbServer.SumExpression;
+using WorkspaceGroup = braraVio.Interop.Data.WorkspaceGroup;
+using Workspace = braraVio.Interop.Data.Workspace;
+using TableLayout = braraVio.Interop.Data.TableLayout;
+using FormControl = braraVio.Interop.Data.FormControl;
+using SubForm = braraVio.Interop.Data.SubForm;
+using ListColumn = braraVio.Interop.Data.ListColumn;
 
 namespace braraVio.Translation.Gui
 {
@@ -529,7 +542,7 @@ namespace braraVio.Translation.Gui
                 addOn.SelectedItem = (value == "") ? "OFFICE" : value;
                 // Notify child controls
                 TreeDetails.AddOn = _addOn;
-                string defaultLanguage = _dbRepository.GetDefaultLanguage(_addOn);
+                CultureInfo defaultLanguage = _dbRepository.GetDefaultLanguage(_addOn);
             }
         }
 
@@ -1351,7 +1364,7 @@ namespace braraVio.Translation.Gui
                 if (mwa != null)
                 {
                     mwa.Quit(ref saveChanges, ref missing, ref missing);
-                    while (Marshal.FinalReleaseComObject(mwa) != 0){}
+                    while (Marshal.IsComObject(mwa) && Marshal.FinalReleaseComObject(mwa) != 0){}
                     System.GC.Collect();
                     System.GC.WaitForPendingFinalizers();
                 }
@@ -2107,6 +2120,62 @@ namespace braraVio.Translation.Gui
             {
                 throw;
             }
+        }
+
+        /// <summary>
+        /// VBA stage of the batch run for one project; source is VBA for the database project or
+        /// the template name. Every user form of the add-on and every captioned control on it whose
+        /// tag is empty gets the translation of its caption, reused or created as in
+        /// TranslateVbaObject, and its identifier is written into the tag. Identifiers follow the
+        /// object tree, for example VBA.frmOrder.cmdOk.
+        /// </summary>
+        private void BatchTransformVBAControls(VBIDE.VBComponents components, string source, StreamWriter log)
+        {
+            foreach (VBComponent component in components)
+            {
+                if (!(component.Designer is Microsoft.Vbe.Interop.Forms.UserForm) || !braraVio.Translation.Core.Tools.BelongToAddOn(component.Name, AddOn, _addOnList, false, true))
+                    continue;
+
+                Microsoft.Vbe.Interop.Property tagProperty = component.Properties.Item("Tag");
+                string tag = BatchTransformVbaCaption(component.Properties.Item("Caption").Value as string, tagProperty.Value as string, source + "." + component.Name, log);
+                if (tag != null)
+                    tagProperty.Value = tag;
+
+                Microsoft.Vbe.Interop.Forms.UserForm userForm = (Microsoft.Vbe.Interop.Forms.UserForm)component.Designer;
+                for (int i = 0; i < userForm.Controls.Count; i++)
+                {
+                    Microsoft.Vbe.Interop.Forms.Control control = userForm.Controls.Item(i) as Microsoft.Vbe.Interop.Forms.Control;
+                    string caption = TreeBuilder.VbaControlCaption(control);
+                    if (caption == null)
+                        continue;
+
+                    tag = BatchTransformVbaCaption(caption, control.Tag, source + "." + component.Name + "." + control.Name, log);
+                    if (tag != null)
+                        control.Tag = tag;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns the identifier for a VBA tag, or null when the tag is already set or the caption
+        /// is empty. A record whose source text equals the caption and that belongs to no add-on or
+        /// to the current one is reused; otherwise one is created and added to the grid's
+        /// collection, so later objects with the same caption reuse it. The log line has the format
+        /// of CreateAddTransformation, with the old and new tag.
+        /// </summary>
+        private string BatchTransformVbaCaption(string caption, string tag, string identifier, StreamWriter log)
+        {
+            if (string.IsNullOrEmpty(caption) || !string.IsNullOrEmpty(tag))
+                return null;
+
+            Core.Translation t = CurrentTranslations.Where(p => p.PrimaryTranslation == caption && (p.AddOn == "" || p.AddOn == AddOn)).FirstOrDefault();
+            if (t == null)
+            {
+                t = AddTransformation(caption, identifier + "|" + Guid.NewGuid().ToString().Substring(0, 8));
+                CurrentTranslations.Add(t);
+            }
+            log.WriteLine(identifier + ": " + tag + " -> " + t.Identifier + " [" + caption + "]");
+            return t.Identifier;
         }
 
         /// <summary>

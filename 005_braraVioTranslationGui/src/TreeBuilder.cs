@@ -390,6 +390,67 @@ namespace braraVio.Translation.Gui
         }
 
         /// <summary>
+        /// Builds the node of one VBA project under the title the caller gives. Each user form whose
+        /// name belongs to the add-on becomes a child node listing the form and its captioned
+        /// controls, identified by the source name, the form name and the control name, for example
+        /// "VBA.frmOrder" and "VBA.frmOrder.cmdOk". The tag is looked up as an identifier: an empty
+        /// tag needs translating, a tag naming no translation gives Warn.
+        /// </summary>
+        private CollectionItems AddVBACollection(VBIDE.VBComponents components, string title, string sourceName, string addOn)
+        {
+            CollectionItems vbaCollection = new CollectionItems(title, "Tag", "Caption", "Resources\\formcontrols_plus.png", true);
+
+            foreach (VBComponent component in components)
+            {
+                if (!(component.Designer is Microsoft.Vbe.Interop.Forms.UserForm) || !Tools.BelongToAddOn(component.Name, addOn, _addOnList, false, true))
+                    continue;
+
+                NotifyProgressChanged(0, "Loading VBA form " + component.Name);
+                string formIdentifier = sourceName + "." + component.Name;
+                List<TranslatedObject> vbaList = new List<TranslatedObject>();
+
+                VbaForm form = new VbaForm(component.Name, formIdentifier, component.Properties.Item("Tag").Value as string, component.Properties.Item("Caption").Value as string, component);
+                form.BackgroundColor1 = ColorByExpression(form.BackgroundColor1, form.Tag, form.Caption, true);
+                vbaList.Add(form);
+
+                Microsoft.Vbe.Interop.Forms.UserForm userForm = (Microsoft.Vbe.Interop.Forms.UserForm)component.Designer;
+                for (int i = 0; i < userForm.Controls.Count; i++)
+                {
+                    Microsoft.Vbe.Interop.Forms.Control control = userForm.Controls.Item(i) as Microsoft.Vbe.Interop.Forms.Control;
+                    string caption = VbaControlCaption(control);
+                    if (caption == null)
+                        continue;
+
+                    VbaControl vbaControl = new VbaControl(control.Name, formIdentifier + "." + control.Name, control.Tag, caption, control);
+                    vbaControl.BackgroundColor1 = ColorByExpression(vbaControl.BackgroundColor1, vbaControl.Tag, caption, true);
+                    vbaList.Add(vbaControl);
+                }
+
+                CollectionItems formCollection = new CollectionItems(component.Name, "Tag", "Caption", "Resources\\TabStrip.png", true);
+                formCollection.TreeObjects = vbaList;
+                formCollection.ItemColor = GetTreeItemColor(vbaList);
+                vbaCollection.Children.Add(formCollection);
+                vbaCollection.ItemColor = GetColor(vbaCollection.ItemColor, formCollection.ItemColor);
+            }
+
+            return vbaCollection;
+        }
+
+        /// <summary>
+        /// The caption of a check box, command button, frame, label or option button; null for any
+        /// other control and for null, so only these five types are translated through their tag.
+        /// </summary>
+        internal static string VbaControlCaption(Microsoft.Vbe.Interop.Forms.Control control)
+        {
+            if (control is Microsoft.Vbe.Interop.Forms.CheckBox) return ((Microsoft.Vbe.Interop.Forms.CheckBox)control).Caption;
+            if (control is Microsoft.Vbe.Interop.Forms.CommandButton) return ((Microsoft.Vbe.Interop.Forms.CommandButton)control).Caption;
+            if (control is Microsoft.Vbe.Interop.Forms.Frame) return ((Microsoft.Vbe.Interop.Forms.Frame)control).Caption;
+            if (control is Microsoft.Vbe.Interop.Forms.Label) return ((Microsoft.Vbe.Interop.Forms.Label)control).Caption;
+            if (control is Microsoft.Vbe.Interop.Forms.OptionButton) return ((Microsoft.Vbe.Interop.Forms.OptionButton)control).Caption;
+            return null;
+        }
+
+        /// <summary>
         /// Builds one node per table layout on separate workers, at most ten at a time, then keeps
         /// the layouts that have children, in name order. Each layout first gets a placeholder
         /// under its name, so the sorted list fixes the order before any worker finishes; the

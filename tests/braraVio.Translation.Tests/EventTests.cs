@@ -2,15 +2,16 @@ using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
+using BRADAVAN;
 using OrgDbServer31;
 using Xunit;
 
 namespace braraVio.Translation.Tests
 {
-    public class OrgDbServerEventTests
+    public class EventTests
     {
-        // The server's side: hands out its one connection point and keeps the advised sink.
-        private sealed class ServerPoint : IConnectionPointContainer, IConnectionPoint
+        // The event source's side: hands out its one connection point and keeps the advised sink.
+        private sealed class SourcePoint : IConnectionPointContainer, IConnectionPoint
         {
             public Guid Iid;
             public object Sink;
@@ -24,13 +25,19 @@ namespace braraVio.Translation.Tests
             public void EnumConnections(out IEnumConnections ppEnum) { throw new NotSupportedException(); }
         }
 
+        // Creates the provider that the [ComEventInterface] attribute of the _Event interface names.
+        private static T CreateProvider<T>(SourcePoint source)
+        {
+            var attribute = (ComEventInterfaceAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(ComEventInterfaceAttribute));
+            return (T)Activator.CreateInstance(attribute.EventProvider,
+                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { source }, null);
+        }
+
         [Fact]
         public void ServerEventReachesHandlerAndOutArgumentFlowsBack()
         {
-            var server = new ServerPoint();
-            var attribute = (ComEventInterfaceAttribute)Attribute.GetCustomAttribute(typeof(DatabaseEventsDisp_Event), typeof(ComEventInterfaceAttribute));
-            var events = (DatabaseEventsDisp_Event)Activator.CreateInstance(attribute.EventProvider,
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { server }, null);
+            var server = new SourcePoint();
+            var events = CreateProvider<DatabaseEventsDisp_Event>(server);
             OrgDbProgressEnum step = OrgDbProgressEnum.ORGDB_PROGRESS_FIRST;
             double share = 0;
             events.Progress += (OrgDbProgressEnum id, double progress, DateTime remaining, object target, out bool abort) => { step = id; share = progress; abort = true; };
@@ -42,6 +49,22 @@ namespace braraVio.Translation.Tests
             Assert.Equal(OrgDbProgressEnum.ORGDB_PROGRESS_COMPACTING, step);
             Assert.Equal(0.25, share);
             Assert.True(aborted);
+        }
+
+        [Fact]
+        public void HostEventReachesHandlerAndRefArgumentFlowsBack()
+        {
+            var host = new SourcePoint();
+            var events = CreateProvider<ApcEvents_Event>(host);
+            string asked = null;
+            events.FindFile += (string fileName, ref string fullPath) => { asked = fileName; fullPath = "/db/" + fileName; };
+
+            string found = "";
+            ((ApcEvents)host.Sink).FindFile("Module1.bas", ref found);
+
+            Assert.Equal(typeof(ApcEvents).GUID, host.Iid);
+            Assert.Equal("Module1.bas", asked);
+            Assert.Equal("/db/Module1.bas", found);
         }
     }
 }
