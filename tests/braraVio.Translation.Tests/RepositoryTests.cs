@@ -12,7 +12,7 @@ namespace braraVio.Translation.Tests
 {
     using Translation = braraVio.Translation.Core.Translation;
 
-    public class RepositoryTests
+    public class RepositoryTests : IDisposable
     {
         private static readonly CultureInfo English = new CultureInfo("en");
         private static readonly CultureInfo German = new CultureInfo("de");
@@ -20,17 +20,19 @@ namespace braraVio.Translation.Tests
         private readonly ApplicationClass _data;
         private readonly Database _database;
         private readonly DbRepository _repository;
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 
         public RepositoryTests()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
+            Directory.CreateDirectory(_folder);
             _data = new ApplicationClass(_project);
-            _database = new Database(Path.Combine(folder, "crm.odb"));
+            _database = new Database(Path.Combine(_folder, "crm.odb"));
             _data.UseDatabase(_database);
             _repository = new DbRepository(_database);
             new DatabaseWrapper(_data).CheckDbForMultilanguageCapability(_repository);
         }
+
+        public void Dispose() => Directory.Delete(_folder, true);
 
         private Translation Insert(string identifier, string english, string german)
         {
