@@ -3,6 +3,7 @@
  * window on it. Without a file name it tells the user how to start the program and ends.
  */
 using System;
+using System.IO;
 using System.Windows;
 using braraVio.Interop.DbServer;
 
@@ -25,7 +26,7 @@ namespace braraVio.Translation.Gui
 
             try
             {
-                Database database = new Database(e.Args[0]);
+                Database database = new Database(Path.GetFullPath(e.Args[0]));
                 // The main window shows its own splash screen while its constructor loads.
                 TranslationForm translationForm = new TranslationForm(database);
                 MainWindow = translationForm;

@@ -240,11 +240,12 @@ namespace braraVio.Translation.Gui
             else
             {
 
-                // A form control's first expression is its parser request, so the type is switched
-                // to the case in which ReplaceParserRequest writes ParserRequest. The new type
-                // stays on the object.
-                if (CurrentObject.TranslatedObjType == ObjectType.FormControl)
-                    CurrentObject.TranslatedObjType = ObjectType.FormControlParserRequest;
+                // A form control's first expression is its parser request, so the type passed on is
+                // switched to the case in which ReplaceParserRequest writes ParserRequest. The
+                // object keeps the type the tree set.
+                ObjectType objType = CurrentObject.TranslatedObjType;
+                if (objType == ObjectType.FormControl)
+                    objType = ObjectType.FormControlParserRequest;
 
                 string expr = CurrentObject.Prq1.Expression;
 
@@ -266,7 +267,7 @@ namespace braraVio.Translation.Gui
                 if (expr != CurrentObject.Prq1.Expression)
                 {
                     CurrentObject.Prq1 = _database.Parser.CreateRequest(expr, OrgDbCreateRequestEnum.OrgDbMustNotBeProtected);
-                    ReplaceParserRequest(CurrentObject.Prq1, CurrentObject.TranslatedObjType, CurrentObject.TranslatedObj);
+                    ReplaceParserRequest(CurrentObject.Prq1, objType, CurrentObject.TranslatedObj);
                     TreeDetails.GridViewObjectsDetails.Rebind();
                 }
             }
@@ -285,11 +286,12 @@ namespace braraVio.Translation.Gui
             TranslatedObject treeObject = button.DataContext as TranslatedObject;
             CurrentObject = treeObject;
 
-            if (CurrentObject.TranslatedObjType == ObjectType.Table)
-                CurrentObject.TranslatedObjType = ObjectType.TableProperty;
+            ObjectType objType = CurrentObject.TranslatedObjType;
+            if (objType == ObjectType.Table)
+                objType = ObjectType.TableProperty;
             else
-                if (CurrentObject.TranslatedObjType == ObjectType.FormControl)
-                    CurrentObject.TranslatedObjType = ObjectType.FormControlToolTipParserRequest;
+                if (objType == ObjectType.FormControl)
+                    objType = ObjectType.FormControlToolTipParserRequest;
 
             string expr = CurrentObject.Prq2.Expression;
 
@@ -306,7 +308,7 @@ namespace braraVio.Translation.Gui
             if (expr != CurrentObject.Prq2.Expression)
             {
                 CurrentObject.Prq2 = _database.Parser.CreateRequest(expr, OrgDbCreateRequestEnum.OrgDbMustNotBeProtected);
-                ReplaceParserRequest(CurrentObject.Prq2, CurrentObject.TranslatedObjType, CurrentObject.TranslatedObj);
+                ReplaceParserRequest(CurrentObject.Prq2, objType, CurrentObject.TranslatedObj);
                 TreeDetails.GridViewObjectsDetails.Rebind();
             }
         }
@@ -327,10 +329,11 @@ namespace braraVio.Translation.Gui
             }
             else
             {
-                if (treeObject.TranslatedObjType == ObjectType.FormControl)
-                    treeObject.TranslatedObjType = ObjectType.FormControlParserRequest;
+                ObjectType objType = treeObject.TranslatedObjType;
+                if (objType == ObjectType.FormControl)
+                    objType = ObjectType.FormControlParserRequest;
 
-                ReplaceParserRequest(treeObject.PrqOriginal1, treeObject.TranslatedObjType, treeObject.TranslatedObj);
+                ReplaceParserRequest(treeObject.PrqOriginal1, objType, treeObject.TranslatedObj);
                 treeObject.Prq1 = treeObject.PrqOriginal1;
             }
             TreeDetails.GridViewObjectsDetails.Rebind();
@@ -344,12 +347,13 @@ namespace braraVio.Translation.Gui
         {
             TranslatedObject treeObject = sender as TranslatedObject;
 
-            if (treeObject.TranslatedObjType == ObjectType.Table)
-                treeObject.TranslatedObjType = ObjectType.TableProperty;
-            if (treeObject.TranslatedObjType == ObjectType.FormControl)
-                treeObject.TranslatedObjType = ObjectType.FormControlToolTipParserRequest;
+            ObjectType objType = treeObject.TranslatedObjType;
+            if (objType == ObjectType.Table)
+                objType = ObjectType.TableProperty;
+            if (objType == ObjectType.FormControl)
+                objType = ObjectType.FormControlToolTipParserRequest;
 
-            ReplaceParserRequest(treeObject.PrqOriginal2, treeObject.TranslatedObjType, treeObject.TranslatedObj);
+            ReplaceParserRequest(treeObject.PrqOriginal2, objType, treeObject.TranslatedObj);
             treeObject.Prq2 = treeObject.PrqOriginal2;
             TreeDetails.GridViewObjectsDetails.Rebind();
         }
@@ -1399,26 +1403,28 @@ namespace braraVio.Translation.Gui
                     return;
                 }
 
+                // The type remaps choose the slot in ReplaceParserRequest. A form control's
+                // first expression goes to ParserRequest, a table's second expression to the
+                // item name property, and a form control's second expression to the tooltip.
+                // The remapped type is only passed on; the object keeps the type the tree set.
+                ObjectType objType = treeObject.TranslatedObjType;
                 if (transformingPrq1)
                 {
-                    // The type remaps choose the slot in ReplaceParserRequest. A form control's
-                    // first expression goes to ParserRequest, a table's second expression to the
-                    // item name property, and a form control's second expression to the tooltip.
-                    if (treeObject.TranslatedObjType == ObjectType.FormControl)
-                        treeObject.TranslatedObjType = ObjectType.FormControlParserRequest;
+                    if (objType == ObjectType.FormControl)
+                        objType = ObjectType.FormControlParserRequest;
 
                     // The returned request replaces the row's expression. On failure the
                     // expression that was passed in comes back, so the row keeps its old value.
-                    treeObject.Prq1 = TransformObjectExpression(treeObject.Prq1, treeObject.Identifier, treeObject.TranslatedObjType, treeObject.TranslatedObj, clone);
+                    treeObject.Prq1 = TransformObjectExpression(treeObject.Prq1, treeObject.Identifier, objType, treeObject.TranslatedObj, clone);
                 }
                 else
                 {
-                    if (treeObject.TranslatedObjType == ObjectType.Table)
-                        treeObject.TranslatedObjType = ObjectType.TableProperty;
-                    if (treeObject.TranslatedObjType == ObjectType.FormControl)
-                        treeObject.TranslatedObjType = ObjectType.FormControlToolTipParserRequest;
+                    if (objType == ObjectType.Table)
+                        objType = ObjectType.TableProperty;
+                    if (objType == ObjectType.FormControl)
+                        objType = ObjectType.FormControlToolTipParserRequest;
 
-                    treeObject.Prq2 = TransformObjectExpression(treeObject.Prq2, treeObject.Identifier, treeObject.TranslatedObjType, treeObject.TranslatedObj, clone);
+                    treeObject.Prq2 = TransformObjectExpression(treeObject.Prq2, treeObject.Identifier, objType, treeObject.TranslatedObj, clone);
                 }
             }
             catch (Exception)

@@ -11,8 +11,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using System.Windows.Input;
 using System.Windows.Media;
-using System.Windows.Threading;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
 
@@ -167,9 +167,10 @@ namespace Telerik.Windows.Controls
 
         private void OnGridCellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
         {
-            // The grid writes the edited value back after this event; CellEditEnded follows that.
+            // The edit bindings update the row object on each change, so the value is there already;
+            // CellEditEnded is raised at once, before the grid selects another row.
             if (e.EditAction == DataGridEditAction.Commit)
-                Dispatcher.BeginInvoke(new Action(() => CellEditEnded?.Invoke(this, new GridViewCellEditEndedEventArgs())), DispatcherPriority.Background);
+                CellEditEnded?.Invoke(this, new GridViewCellEditEndedEventArgs());
         }
 
         private class GridViewDataGrid : DataGrid
@@ -177,6 +178,11 @@ namespace Telerik.Windows.Controls
             protected override DependencyObject GetContainerForItemOverride()
             {
                 return new GridViewRow();
+            }
+
+            // Del is left to the command bindings of the window around the grid.
+            protected override void OnCanExecuteDelete(CanExecuteRoutedEventArgs e)
+            {
             }
         }
     }

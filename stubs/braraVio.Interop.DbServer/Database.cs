@@ -1,9 +1,11 @@
 // Stand-in for the database server's .NET interop (braraVio.Interop.DbServer); see README "Stand-ins".
-// A small in-memory engine: tables of records, fields, indexes and properties. One lock guards all
-// shared state, and every enumeration walks a copy taken under it, so parallel readers are safe.
+// A small engine: tables of records, fields, indexes and properties, kept in memory and stored in
+// the named file (DatabaseFile.cs). One lock guards all shared state, and every enumeration walks a
+// copy taken under it, so parallel readers are safe.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 
@@ -84,8 +86,8 @@ namespace braraVio.Interop.DbServer
     }
 
     /// <summary>
-    /// An in-memory database. <c>new Database(fileName)</c> opens (creates) an empty one whose
-    /// FileName is the name given and whose Title is that file's name without folder and extension.
+    /// A database. <c>new Database(fileName)</c> reads the file when it exists; otherwise it starts
+    /// empty, with that file's name without folder and extension as its Title. Close writes the file.
     /// </summary>
     public class Database : _Database
     {
@@ -98,6 +100,8 @@ namespace braraVio.Interop.DbServer
             Tables = new Tables(this);
             Properties = new Properties();
             Tenants = new Tenants(this);
+            if (File.Exists(fileName))
+                DatabaseFile.Read(this);
         }
 
         public Parser Parser { get; }
@@ -114,9 +118,10 @@ namespace braraVio.Interop.DbServer
             return this;
         }
 
-        /// <summary>Nothing to release in memory.</summary>
+        /// <summary>Writes the whole database to its file.</summary>
         public void Close()
         {
+            DatabaseFile.Write(this);
         }
     }
 
@@ -135,7 +140,7 @@ namespace braraVio.Interop.DbServer
         }
     }
 
-    public class Table
+    public class Table : ITitled
     {
         private readonly List<Dictionary<Field, object>> _rows = new List<Dictionary<Field, object>>();
         private Dictionary<Field, object> _current;
@@ -281,6 +286,20 @@ namespace braraVio.Interop.DbServer
             }
         }
 
+        internal IEnumerable<Dictionary<Field, object>> Rows
+        {
+            get { return _rows; }
+        }
+
+        /// <summary>Adds a record read from the file; new IDs continue after the highest stored one.</summary>
+        internal void Load(Dictionary<Field, object> row)
+        {
+            _rows.Add(row);
+            Field id = Fields.Lookup("ID");
+            if (id != null && int.TryParse(Convert.ToString(id.ValueIn(row)), out int value))
+                _lastId = Math.Max(_lastId, value);
+        }
+
         internal object this[Field field]
         {
             get { lock (Engine.Sync) return field.ValueIn(_buffer); }
@@ -317,6 +336,11 @@ namespace braraVio.Interop.DbServer
         public Fields Parent { get; }
         public string Name { get; }
         public ParserRequest SaveCheckErrorMessagePrq { get; set; }
+
+        internal OrgDbFieldTypesEnum Type
+        {
+            get { return _type; }
+        }
 
         /// <summary>The value in the current record; an empty text reads as "".</summary>
         public object Value
@@ -357,7 +381,7 @@ namespace braraVio.Interop.DbServer
         }
     }
 
-    public class Index
+    public class Index : ITitled
     {
         internal Index(string name, ParserRequest request)
         {
@@ -411,7 +435,7 @@ namespace braraVio.Interop.DbServer
         }
     }
 
-    public class Tenant
+    public class Tenant : ITitled
     {
         internal Tenant(Tenants parent, string name)
         {
@@ -427,7 +451,7 @@ namespace braraVio.Interop.DbServer
     }
 
     /// <summary>A numbered title of a table (user mark, user mark expression, sum expression).</summary>
-    public abstract class TitledItem
+    public abstract class TitledItem : ITitled
     {
         public int ItemIndex { get; internal set; }
         public string Title { get; set; } = "";

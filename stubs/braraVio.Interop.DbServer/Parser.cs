@@ -167,18 +167,20 @@ namespace braraVio.Interop.DbServer
             Match match = Declaration.Match(firstLine);
             if (!match.Success)
                 throw Engine.Error("The source declares no custom function: " + firstLine.Trim());
-            return Add(new CustomFunction(match.Groups["name"].Value));
+            return Add(new CustomFunction(match.Groups["name"].Value, source));
         }
     }
 
     public class CustomFunction
     {
-        internal CustomFunction(string name)
+        internal CustomFunction(string name, string source)
         {
             Name = name;
+            Source = source;
         }
 
         public string Name { get; }
+        internal string Source { get; }
     }
 
     public class PersistVars : Items<PersistVar>
@@ -187,10 +189,10 @@ namespace braraVio.Interop.DbServer
         {
         }
 
-        /// <summary>Registers a persistent variable (the request's value on the table's current record); the stand-in keeps its name.</summary>
+        /// <summary>Registers a persistent variable (the request's value on the table's current record); the stand-in keeps its name, table and request.</summary>
         public PersistVar Create(string name, object initialValue, Table table, ParserRequest request)
         {
-            return Add(new PersistVar(this, name));
+            return Add(new PersistVar(this, name, table, request));
         }
     }
 
@@ -198,13 +200,17 @@ namespace braraVio.Interop.DbServer
     {
         private readonly PersistVars _parent;
 
-        internal PersistVar(PersistVars parent, string name)
+        internal PersistVar(PersistVars parent, string name, Table table, ParserRequest request)
         {
             _parent = parent;
             Name = name;
+            Table = table;
+            Request = request;
         }
 
         public string Name { get; }
+        internal Table Table { get; }
+        internal ParserRequest Request { get; }
 
         public void Drop()
         {

@@ -13,6 +13,7 @@ using Xunit;
 
 namespace braraVio.Translation.Tests
 {
+    [Collection("TranslateMacros file")]
     public class DuplicateRemovalTests : IDisposable
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "dup" + Guid.NewGuid().ToString("N"));

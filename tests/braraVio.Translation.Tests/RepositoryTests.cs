@@ -12,6 +12,7 @@ namespace braraVio.Translation.Tests
 {
     using Translation = braraVio.Translation.Core.Translation;
 
+    [Collection("TranslateMacros file")]
     public class RepositoryTests : IDisposable
     {
         private static readonly CultureInfo English = new CultureInfo("en");
