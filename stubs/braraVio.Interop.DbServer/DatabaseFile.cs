@@ -82,7 +82,8 @@ namespace braraVio.Interop.DbServer
                         table.UserMarks.List.Select(item => WriteTitle(new XElement("userMark"), item)),
                         table.UserMarkExpressions.List.Select(item => WriteTitle(new XElement("userMarkExpression"), item)),
                         table.SumExpressions.List.Select(item => WriteTitle(new XElement("sumExpression"), item)),
-                        table.Rows.Select(row => new XElement("record", row.Where(value => value.Value != null)
+                        // A dropped field's values stay in the records in memory; the file keeps the table's fields only.
+                        table.Rows.Select(row => new XElement("record", row.Where(value => value.Value != null && table.Fields.List.Contains(value.Key))
                             .Select(value => new XElement("value", new XAttribute("field", value.Key.Name), Convert.ToString(value.Value))))))));
                 // Entitized line breaks keep a text's "\r\n" when the file is read again.
                 using (XmlWriter writer = XmlWriter.Create(database.FileName, new XmlWriterSettings { Indent = true, NewLineHandling = NewLineHandling.Entitize }))
