@@ -243,6 +243,8 @@ namespace braraVio.Translation.DatabaseRepository
 			try
 			{
 				newTranslation = GetById(translationId);
+				if (newTranslation == null)
+					throw new TranslationNotFoundException(translationId);
 				newTranslation.Identifier = newIdentifier;
 
 				if (addOn != null)

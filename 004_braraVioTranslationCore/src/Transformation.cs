@@ -177,13 +177,13 @@ namespace braraVio.Translation.Core
             {
                 string name = objName;
                 int position = expression.IndexOf(" " + objName);
+                bool spacePrefixed = position > -1;
                 if (position == -1)
                     position = expression.IndexOf(objName);
                 if (position > -1)
                 {
-                    // Positions above 4 are moved one character right; for a space-prefixed match
-                    // this lands on the name itself.
-                    if (position > 4)
+                    // A space-prefixed match is moved one character right, onto the name itself.
+                    if (spacePrefixed)
                         position += 1;
                     int pName = (position + objName.Length);
                     if (expression.Length > pName)

@@ -57,8 +57,8 @@ namespace braraVio.Translation.Core
 		  Name = name;
 		  Children = new ArrayList();
 		  IconPath = iconPath;
-		  this.Tag = tag;
 		  this.Caption = caption;
+		  this.Tag = tag;
 		}
 
 		// Constructor for ListColumn and Panel CHildren

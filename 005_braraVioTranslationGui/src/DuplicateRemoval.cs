@@ -52,8 +52,8 @@ namespace braraVio.Translation.Gui
     {
         /// <summary>
         /// Each index maps a translation identifier to the objects whose expression or tag refers
-        /// to it. Keys come from GetIdentifierFromExpression, and one object is filed under the
-        /// first identifier its expression names. The Replace methods read these lists but never
+        /// to it. Keys come from GetIdentifiersFromExpression, and one object is filed under every
+        /// identifier its expression names. The Replace methods read these lists but never
         /// edit them, so they still show the state from the start of the run after relinking.
         /// </summary>
         private SortedList<string, List<Field>> _fieldSaveCheckErrorMessagePrqs;
@@ -153,7 +153,6 @@ namespace braraVio.Translation.Gui
         {
             var identifierFieldList = new SortedList<string, List<Field>>();
             var request = default(ParserRequest);
-            string identifier;
 
             foreach (Table table in _database.Tables)
             {
@@ -162,9 +161,11 @@ namespace braraVio.Translation.Gui
                     request = field.SaveCheckErrorMessagePrq;
                     if (ParserRequestContainsTranslation(request))
                     {
-                        identifier = GetIdentifierFromExpression(request.Expression);
-                        if (!identifierFieldList.ContainsKey(identifier)) identifierFieldList.Add(identifier, new List<Field>());
-                        identifierFieldList[identifier].Add(field);
+                        foreach (string identifier in GetIdentifiersFromExpression(request.Expression))
+                        {
+                            if (!identifierFieldList.ContainsKey(identifier)) identifierFieldList.Add(identifier, new List<Field>());
+                            identifierFieldList[identifier].Add(field);
+                        }
                     }
                 }
             }
@@ -179,16 +180,17 @@ namespace braraVio.Translation.Gui
         {
             var identifierWorkspaceGroupList = new SortedList<string, List<WorkspaceGroup>>();
             var request = default(ParserRequest);
-            string identifier;
 
             foreach (WorkspaceGroup workspaceGroup in _data.WorkspaceGroups)
             {
                 request = workspaceGroup.TitlePrq;
                 if (ParserRequestContainsTranslation(request))
                 {
-                    identifier = GetIdentifierFromExpression(request.Expression);
-                    if (!identifierWorkspaceGroupList.ContainsKey(identifier)) identifierWorkspaceGroupList.Add(identifier, new List<WorkspaceGroup>());
-                    identifierWorkspaceGroupList[identifier].Add(workspaceGroup);
+                    foreach (string identifier in GetIdentifiersFromExpression(request.Expression))
+                    {
+                        if (!identifierWorkspaceGroupList.ContainsKey(identifier)) identifierWorkspaceGroupList.Add(identifier, new List<WorkspaceGroup>());
+                        identifierWorkspaceGroupList[identifier].Add(workspaceGroup);
+                    }
                 }
             }
             return identifierWorkspaceGroupList;
@@ -202,16 +204,17 @@ namespace braraVio.Translation.Gui
         {
             var identifierWorkspaceList = new SortedList<string, List<Workspace>>();
             var request = default(ParserRequest);
-            string identifier;
 
             foreach (Workspace workspace in _data.Workspaces)
             {
                 request = workspace.TitlePrq;
                 if (ParserRequestContainsTranslation(request))
                 {
-                    identifier = GetIdentifierFromExpression(request.Expression);
-                    if (!identifierWorkspaceList.ContainsKey(identifier)) identifierWorkspaceList.Add(identifier, new List<Workspace>());
-                    identifierWorkspaceList[identifier].Add(workspace);
+                    foreach (string identifier in GetIdentifiersFromExpression(request.Expression))
+                    {
+                        if (!identifierWorkspaceList.ContainsKey(identifier)) identifierWorkspaceList.Add(identifier, new List<Workspace>());
+                        identifierWorkspaceList[identifier].Add(workspace);
+                    }
                 }
             }
             return identifierWorkspaceList;
@@ -226,7 +229,6 @@ namespace braraVio.Translation.Gui
         {
             var identifierFormControlList = new SortedList<string, List<FormControl>>();
             var request = default(ParserRequest);
-            string identifier;
 
             foreach (TableLayout tableLayout in _data.TableLayouts)
             {
@@ -237,9 +239,11 @@ namespace braraVio.Translation.Gui
                     request = formControl.ParserRequest;
                     if (ParserRequestContainsTranslation(request))
                     {
-                        identifier = GetIdentifierFromExpression(request.Expression);
-                        if (!identifierFormControlList.ContainsKey(identifier)) identifierFormControlList.Add(identifier, new List<FormControl>());
-                        identifierFormControlList[identifier].Add(formControl);
+                        foreach (string identifier in GetIdentifiersFromExpression(request.Expression))
+                        {
+                            if (!identifierFormControlList.ContainsKey(identifier)) identifierFormControlList.Add(identifier, new List<FormControl>());
+                            identifierFormControlList[identifier].Add(formControl);
+                        }
                     }
                 }
             }
@@ -275,7 +279,6 @@ namespace braraVio.Translation.Gui
         {
             var identifierFormControlList = new SortedList<string, List<FormControl>>();
             var request = default(ParserRequest);
-            string identifier;
 
             foreach (TableLayout tableLayout in _data.TableLayouts)
             {
@@ -285,9 +288,11 @@ namespace braraVio.Translation.Gui
                     request = formControl.ToolTipParserRequest;
                     if (ParserRequestContainsTranslation(request))
                     {
-                        identifier = GetIdentifierFromExpression(request.Expression);
-                        if (!identifierFormControlList.ContainsKey(identifier)) identifierFormControlList.Add(identifier, new List<FormControl>());
-                        identifierFormControlList[identifier].Add(formControl);
+                        foreach (string identifier in GetIdentifiersFromExpression(request.Expression))
+                        {
+                            if (!identifierFormControlList.ContainsKey(identifier)) identifierFormControlList.Add(identifier, new List<FormControl>());
+                            identifierFormControlList[identifier].Add(formControl);
+                        }
                     }
                 }
             }
@@ -334,28 +339,29 @@ namespace braraVio.Translation.Gui
         }
 
         /// <summary>
-        /// Indexes list columns of every table layout by the identifier found in their
-        /// ParserRequest.
+        /// Indexes list columns of every table layout by the identifiers found in their title
+        /// request, the TitlePrq that the replacer rewrites.
         /// </summary>
         private SortedList<string, List<ListColumn>> CreateListColumnTitlePrqList()
         {
             var identifierListColumnList = new SortedList<string, List<ListColumn>>();
             var request = default(ParserRequest);
-            string identifier;
 
             foreach (TableLayout tableLayout in _data.TableLayouts)
             {
                 foreach (ListColumn listColumn in tableLayout.ListColumns)
                 {
-                    request = listColumn.ParserRequest;
+                    request = listColumn.TitlePrq;
                     if (ParserRequestContainsTranslation(request))
                     {
-                        identifier = GetIdentifierFromExpression(request.Expression);
-                        if (!identifierListColumnList.ContainsKey(identifier))
+                        foreach (string identifier in GetIdentifiersFromExpression(request.Expression))
                         {
-                            identifierListColumnList.Add(identifier, new List<ListColumn>());
+                            if (!identifierListColumnList.ContainsKey(identifier))
+                            {
+                                identifierListColumnList.Add(identifier, new List<ListColumn>());
+                            }
+                            identifierListColumnList[identifier].Add(listColumn);
                         }
-                        identifierListColumnList[identifier].Add(listColumn);
                     }
                 }
             }
@@ -485,14 +491,13 @@ namespace braraVio.Translation.Gui
         #endregion
 
         /// <summary>
-        /// Returns the text between the first `Translation("` and the next double quote. For
-        /// example, `Translation("MsgA") &amp; Translation("MsgB")` yields MsgA, so an expression
-        /// is filed only under the first identifier it names.
+        /// Returns the text between each `Translation("` and the next double quote, each identifier
+        /// once. For example, `Translation("MsgA") &amp; Translation("MsgB")` yields MsgA and MsgB,
+        /// so an expression is filed under every identifier it names.
         /// </summary>
-        private string GetIdentifierFromExpression(string expression)
+        private IEnumerable<string> GetIdentifiersFromExpression(string expression)
         {
-            var match = Regex.Match(expression, @"Translation\(\""([^\""]*)""");
-            return match.Groups[1].Value;
+            return Regex.Matches(expression, @"Translation\(\""([^\""]*)""").Cast<Match>().Select(match => match.Groups[1].Value).Distinct();
         }
 
         /// <summary>
@@ -643,14 +648,15 @@ namespace braraVio.Translation.Gui
             return count;
         }
         /// <summary>
-        /// The expression text is rewritten with a plain string Replace. For example,
-        /// `Translation("B")` becomes `Translation("A")` when B is replaced by A. The new text is
+        /// The expression text is rewritten with a string Replace of the call's opening. For
+        /// example, `Translation("B")` becomes `Translation("A")` when B is replaced by A, while a
+        /// call of `Translation("B2")` stays. The new text is
         /// then compiled into a fresh request and assigned back, because the existing request is
         /// only read, never edited.
         /// </summary>
         private void ReplaceFieldSaveCheckErrorMessagePrq(Field field, string oldIdentifier, string newIdentifier)
         {
-            var expression = field.SaveCheckErrorMessagePrq.Expression.Replace(oldIdentifier, newIdentifier);
+            var expression = field.SaveCheckErrorMessagePrq.Expression.Replace("Translation(\"" + oldIdentifier + "\"", "Translation(\"" + newIdentifier + "\"");
             var request = _database.Parser.CreateRequest(expression, OrgDbCreateRequestEnum.OrgDbCreateRequestCompileExpression);
             field.SaveCheckErrorMessagePrq = request;
         }
@@ -680,7 +686,7 @@ namespace braraVio.Translation.Gui
         /// </summary>
         private void ReplaceWorkspaceGroupTitlePrq(WorkspaceGroup workspaceGroup, string oldIdentifier, string newIdentifier)
         {
-            var expression = workspaceGroup.TitlePrq.Expression.Replace(oldIdentifier, newIdentifier);
+            var expression = workspaceGroup.TitlePrq.Expression.Replace("Translation(\"" + oldIdentifier + "\"", "Translation(\"" + newIdentifier + "\"");
             var request = _database.Parser.CreateRequest(expression, OrgDbCreateRequestEnum.OrgDbCreateRequestCompileExpression);
             workspaceGroup.TitlePrq = request;
         }
@@ -709,7 +715,7 @@ namespace braraVio.Translation.Gui
         /// </summary>
         private void ReplaceWorkspaceTitlePrq(Workspace workspace, string oldIdentifier, string newIdentifier)
         {
-            var expression = workspace.TitlePrq.Expression.Replace(oldIdentifier, newIdentifier);
+            var expression = workspace.TitlePrq.Expression.Replace("Translation(\"" + oldIdentifier + "\"", "Translation(\"" + newIdentifier + "\"");
             var request = _database.Parser.CreateRequest(expression, OrgDbCreateRequestEnum.OrgDbCreateRequestCompileExpression);
             workspace.TitlePrq = request;
         }
@@ -739,7 +745,7 @@ namespace braraVio.Translation.Gui
         /// </summary>
         private void ReplaceFormControlPrq(FormControl formControl, string oldIdentifier, string newIdentifier)
         {
-            var expression = formControl.ParserRequest.Expression.Replace(oldIdentifier, newIdentifier);
+            var expression = formControl.ParserRequest.Expression.Replace("Translation(\"" + oldIdentifier + "\"", "Translation(\"" + newIdentifier + "\"");
             var request = _database.Parser.CreateRequest(expression, OrgDbCreateRequestEnum.OrgDbCreateRequestCompileExpression);
             formControl.ParserRequest = request;
         }
@@ -769,7 +775,7 @@ namespace braraVio.Translation.Gui
         /// </summary>
         private void ReplaceFormControlToolTipPrq(FormControl formControl, string oldIdentifier, string newIdentifier)
         {
-            var expression = formControl.ToolTipParserRequest.Expression.Replace(oldIdentifier, newIdentifier);
+            var expression = formControl.ToolTipParserRequest.Expression.Replace("Translation(\"" + oldIdentifier + "\"", "Translation(\"" + newIdentifier + "\"");
             var request = _database.Parser.CreateRequest(expression, OrgDbCreateRequestEnum.OrgDbCreateRequestCompileExpression);
             formControl.ToolTipParserRequest = request;
         }
@@ -799,7 +805,7 @@ namespace braraVio.Translation.Gui
         /// </summary>
         private void ReplaceListColumnTitlePrq(ListColumn listColumn, string oldIdentifier, string newIdentifier)
         {
-            var expression = listColumn.TitlePrq.Expression.Replace(oldIdentifier, newIdentifier);
+            var expression = listColumn.TitlePrq.Expression.Replace("Translation(\"" + oldIdentifier + "\"", "Translation(\"" + newIdentifier + "\"");
             var request = _database.Parser.CreateRequest(expression,OrgDbCreateRequestEnum.OrgDbCreateRequestCompileExpression);
             listColumn.TitlePrq = request;
         }

@@ -210,8 +210,11 @@ namespace braraVio.Translation.Gui
 			// Reloads the stored state by Id and restamps the current cultures, because a freshly
 			// loaded entry does not carry the grid's language pair.
 			TranslationClass newTranslation = _dbRepository.GetById(oldTranslation.Id);
-			newTranslation.PrimaryCulture = PrimaryCulture;
-			newTranslation.SecondaryCulture = SecondaryCulture;
+			if (newTranslation != null)
+			{
+				newTranslation.PrimaryCulture = PrimaryCulture;
+				newTranslation.SecondaryCulture = SecondaryCulture;
+			}
 			//change the translation of the current translation wrapper
 			int position = CurrentTranslations.IndexOf(oldTranslation);
 			//this remove(for update not neccessary) is needed to update de UI / gridview
@@ -375,7 +378,7 @@ namespace braraVio.Translation.Gui
 				// translating and added back in front of the result: "&Save" translates "Save",
 				// then becomes "&" plus the translated text, so the access key moves to the first
 				// letter.
-				if (primTranslation.Substring(0, 1) == "&")
+				if (!string.IsNullOrEmpty(primTranslation) && primTranslation.Substring(0, 1) == "&")
 				{
 					primTranslation = primTranslation.Substring(1);
 					translationstring = translationClient.Translate(primTranslation, primLang, secLang);

@@ -675,8 +675,10 @@ namespace braraVio.Translation.Gui
 
     private void UndoTransformation1_CanExecute(object sender, CanExecuteRoutedEventArgs e)
     {
-      // Reads the selected row rather than a button's DataContext; report labels and text boxes
-      // can undo only when Tag is non-empty and differs from TagOriginal.
+      // Reads the selected row rather than a button's DataContext, and stays disabled while no
+      // row is selected; report labels and text boxes can undo only when Tag is non-empty and
+      // differs from TagOriginal.
+      if (this.CurrentObject == null) return;
       if (this.CurrentObject.TranslatedObjType == O.ObjectType.TType_Reportlabel || this.CurrentObject.TranslatedObjType == O.ObjectType.TType_Textbox)
       {
         e.CanExecute = this.CurrentObject.TagOriginal != this.CurrentObject.Tag && this.CurrentObject.Tag != null && this.CurrentObject.Tag != string.Empty;
@@ -713,6 +715,7 @@ namespace braraVio.Translation.Gui
     {
       // No label or text box case here; undo depends only on the second property's original
       // differing from its current expression.
+      if (this.CurrentObject == null) return;
       if (this.CurrentObject.PrqOriginal2 != null)
       {
         e.CanExecute = this.CurrentObject.PrqOriginal2.Expression != this.CurrentObject.Prq2.Expression;
@@ -744,12 +747,14 @@ namespace braraVio.Translation.Gui
     private void TranslationUnnecessary1_CanExecute(object sender, CanExecuteRoutedEventArgs e)
     {
       // Report labels and text boxes need a non-empty Caption; for other rows, CanExecute is set
-      // only inside the Prq1 branch and otherwise stays false.
+      // only inside the Prq1 branch, for an expression that calls no translation yet, and
+      // otherwise stays false, as it does while no row is selected.
+      if (this.CurrentObject == null) return;
       if (this.CurrentObject.TranslatedObjType == O.ObjectType.TType_Reportlabel || this.CurrentObject.TranslatedObjType == O.ObjectType.TType_Textbox)
         e.CanExecute = !string.IsNullOrEmpty(this.CurrentObject.Caption);
       else
         if (this.CurrentObject.Prq1 != null)
-        if (!this.CurrentObject.Prq1.Expression.Contains("Translation\"")) e.CanExecute = true;
+        if (!this.CurrentObject.Prq1.Expression.Contains("Translation(")) e.CanExecute = true;
     }
 
     private void TranslationUnnecessary2_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -771,6 +776,7 @@ namespace braraVio.Translation.Gui
     private void TranslationUnnecessary2_CanExecute(object sender, CanExecuteRoutedEventArgs e)
     {
       // Enabled for any row with a second property; otherwise CanExecute stays false.
+      if (this.CurrentObject == null) return;
       if (this.CurrentObject.Prq2 != null) e.CanExecute = true;
     }
 

@@ -14,7 +14,7 @@ namespace braraVio.Translation.Gui
 {
     /// <summary>
     /// Result holds the tree built by TreeBuilder, an ObservableCollection of CollectionItems, or
-    /// null when no data was set.
+    /// null when no data was set or the build failed.
     /// </summary>
     public class BuildingTreeCompletedEventArgs : EventArgs
     {

@@ -35,7 +35,7 @@ namespace braraVio.Translation.Gui
                 _addOn = addOn;
 
             IgnoredExpressions = new List<IgnoredExpression>();
-            List<string> sl = dbRepository.GetNotTransformableExpressions(addOn);
+            List<string> sl = dbRepository.GetNotTransformableExpressions(_addOn);
             foreach (string s in sl)
             {
                 IgnoredExpressions.Add(new IgnoredExpression { Expression = s });

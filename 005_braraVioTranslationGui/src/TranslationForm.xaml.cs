@@ -712,7 +712,12 @@ namespace braraVio.Translation.Gui
             try
             {
                 if ((secondaryCultureComboBox.SelectedItem as CultureInfo) == null)
+                {
+                    // A deleted culture is not put back; the delete handler selects the new target.
+                    if (!_currentCultures.Contains(e.RemovedItems[0] as CultureInfo))
+                        return;
                     SecondaryCulture = e.RemovedItems[0] as CultureInfo;
+                }
                 else
                     SecondaryCulture = secondaryCultureComboBox.SelectedItem as CultureInfo;
                 RefreshTranslations();
@@ -811,14 +816,23 @@ namespace braraVio.Translation.Gui
         /// Asks first, then runs the batch synchronously on the UI thread between showing and
         /// hiding the overlay, and confirms at the end. Errors that occur after the log file is
         /// opened are shown inside BatchTransformation, so the completion message still appears
-        /// afterwards.
+        /// afterwards; a log file that cannot be created hides the overlay and shows the error.
         /// </summary>
         private void BatchTransformation_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             if (MessageBox.Show("Start batch transformation?", "Batch transformation", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
             {
                 ShowProgressIndicator("Batch transformation is running...");
-                BatchTransformation();
+                try
+                {
+                    BatchTransformation();
+                }
+                catch (Exception exc)
+                {
+                    HideProgressIndicator();
+                    ErrorWindow.ShowErrorWindow(exc);
+                    return;
+                }
                 HideProgressIndicator();
                 MessageBox.Show("Batch transformation is completed!", "Batch transformation", MessageBoxButton.OK, MessageBoxImage.Asterisk);
             }
@@ -1427,8 +1441,9 @@ namespace braraVio.Translation.Gui
                     treeObject.Prq2 = TransformObjectExpression(treeObject.Prq2, treeObject.Identifier, objType, treeObject.TranslatedObj, clone);
                 }
             }
-            catch (Exception)
+            catch (Exception exc)
             {
+                ErrorWindow.ShowErrorWindow(exc);
             }
         }
 
@@ -1730,9 +1745,10 @@ namespace braraVio.Translation.Gui
                     // expression and the source text in brackets, for example TBL.Customer: <old>
                     // -> <new> [Customer].
                     log.WriteLine(identifier + ": " + prqToTransform.Expression.ToString() + " -> " + transformedPrq.Expression.ToString()+ " [" + translationExpression + "]");
-                    // Added to the list the run searches, so later objects with the same text
-                    // reuse this record.
-                    translationList.Add(translation);
+                    // A new record is added to the list the run searches, so later objects with
+                    // the same text reuse it.
+                    if (!translationList.Contains(translation))
+                        translationList.Add(translation);
                     return transformedPrq;
                 }
                 return null;
@@ -2078,8 +2094,8 @@ namespace braraVio.Translation.Gui
                                 break;
 
                             case OrgDataControlTypesEnum.OrgDataSheet:
-                                // FormControlToolTipParserRequest
-                                transformedPrq = CreateAddTransformation(fc.ToolTipParserRequest, identifierPrefix + fc.Name, translationList, log);
+                                // FormControlToolTipParserRequest, only for a sheet that belongs itself
+                                transformedPrq = braraVio.Translation.Core.Tools.BelongToAddOn(fc.Name, AddOn, _addOnList, allowNoPrefix, false) ? CreateAddTransformation(fc.ToolTipParserRequest, identifierPrefix + fc.Name, translationList, log) : null;
                                 if (transformedPrq != null)
                                 {
                                     fc.ToolTipParserRequest = transformedPrq;

@@ -50,7 +50,7 @@ namespace braraVio.Translation.Gui
         /// <summary>
         /// Raised from the outer worker's RunWorkerCompleted, so it arrives on the synchronization
         /// context that called BuildTreeAsync; Result holds the ObservableCollection from
-        /// BuildTree, or null when Data was never set.
+        /// BuildTree, or null when Data was never set or the build failed.
         /// </summary>
         public event EventHandler<BuildingTreeCompletedEventArgs> BuildingTreeCompleted;
         /// <summary>
@@ -151,9 +151,12 @@ namespace braraVio.Translation.Gui
         private void RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // BackgroundWorker ist fertig...
+            // A failed build is shown and delivered with a null result.
+            if (e.Error != null)
+                ErrorWindow.ShowErrorWindow(e.Error);
             if (this.BuildingTreeCompleted != null)
             {
-                BuildingTreeCompletedEventArgs args = new BuildingTreeCompletedEventArgs { Result = e.Result };
+                BuildingTreeCompletedEventArgs args = new BuildingTreeCompletedEventArgs { Result = e.Error == null ? e.Result : null };
                 this.BuildingTreeCompleted(this, args);
             }
 
@@ -269,7 +272,7 @@ namespace braraVio.Translation.Gui
             workspaceGroup.RunWorkerAsync(new ThreadParameter { AddOn = addOn, Collection = workspaceGroupCollection });
 
             // Alle Threads ausgeführt?
-            while (_workerProgress.Count(p => p.Value == false) > 0)
+            while (_workerProgress.ContainsValue(false))
                 Thread.Sleep(100); // damit CPU-Time frei wird
 
 
@@ -279,7 +282,7 @@ namespace braraVio.Translation.Gui
             // Branches are added in a fixed order: database, tenants, tables, workspace groups,
             // workspaces, table layouts, database VBA, then one node per Word template. The first
             // five are kept when their TreeObjects list holds entries; the table layouts and
-            // database VBA nodes are kept when they have children.
+            // database VBA nodes are kept when they have children, the latter only when it was read.
             if (databaseCollection.TreeObjects != null && databaseCollection.TreeObjects.Count > 0)
                 collection.Add(databaseCollection);
 
@@ -300,7 +303,7 @@ namespace braraVio.Translation.Gui
             if (tableLayoutCollection.Children != null && tableLayoutCollection.Children.Count > 0)
                 collection.Add(tableLayoutCollection);
 
-            if (databaseVbaCollection.Children != null && databaseVbaCollection.Children.Count > 0)
+            if (databaseVbaCollection != null && databaseVbaCollection.Children != null && databaseVbaCollection.Children.Count > 0)
                 collection.Add(databaseVbaCollection);
 
             // Each Word template becomes its own top-level node, placed after all other branches,
@@ -345,12 +348,14 @@ namespace braraVio.Translation.Gui
                 catch (System.Runtime.InteropServices.COMException cex)
                 {
                     // This error code shows a message explaining how to let Word trust access to
-                    // the VBA project. Any other COMException raised in the loop is caught here
-                    // without a message, and the templates read before it are still returned.
+                    // the VBA project. Any other COMException raised in the loop goes on to the
+                    // outer handler's message, and the templates read before it are still returned.
                     if (cex.ErrorCode == -2146822220) // !Root.Trusted
                     {
                         MessageBox.Show("Cannot read VBA macros in Word templates because of security settings in Microsoft Word. Please set checkmark [trust access to Visual Basic project] by selecting:\n\n- Word 2000/XP/2003: \"Extras - Macro - Security\"\n\n- Word 2007: \"Word - Options - Trust center - Trust properties\"", "braraVio Translation", MessageBoxButton.OK);
                     }
+                    else
+                        throw;
                 }
             }
             catch (System.Runtime.InteropServices.COMException cex)
@@ -369,7 +374,7 @@ namespace braraVio.Translation.Gui
         /// <summary>
         /// Builds the node for the application's own VBA project, the first entry of the one-based
         /// Projects collection, titled "Database VBA". When a COMException occurs, a message is
-        /// shown and e.Result stays unset.
+        /// shown and e.Result stays unset, so BuildTree leaves the node out.
         /// </summary>
         private void BuildDatabaseVbaCollection(object sender, DoWorkEventArgs e)
         {
@@ -483,10 +488,14 @@ namespace braraVio.Translation.Gui
                 worker.DoWork += new DoWorkEventHandler(BuildSingleTableLayout);
                 worker.RunWorkerCompleted += (object s, RunWorkerCompletedEventArgs eArg) =>
                     {
-                        TableLayout result = eArg.Result as TableLayout;
+                        TableLayout result = eArg.Error == null ? eArg.Result as TableLayout : null;
                         // BuildSingleTableLayout names its result after layout.Name, so this
-                        // overwrites exactly the matching placeholder.
-                        tableLayoutCollections[result.Name] = result; 
+                        // overwrites exactly the matching placeholder. Handlers run at the same
+                        // time, and a failed layout shows its error and keeps its empty placeholder.
+                        if (result == null)
+                            MessageBox.Show(eArg.Error.Message);
+                        else
+                            lock (tableLayoutCollections) { tableLayoutCollections[result.Name] = result; }
                         Interlocked.Decrement(ref running);
                     };
                 // Workers are only prepared here; none starts until the throttling loop below
@@ -949,7 +958,11 @@ namespace braraVio.Translation.Gui
                 }
             }
 
-            e.Result = new CollectionItems("Tenants", tenantList, "Title", "Resources\\Tenant.png");
+            CollectionItems tenantCollection = new CollectionItems("Tenants", tenantList, "Title", "Resources\\Tenant.png");
+            if (tenantList.Count > 0)
+                tenantCollection.ItemColor = GetTreeItemColor(tenantList);
+
+            e.Result = tenantCollection;
         }
 
         /// <summary>
@@ -1314,9 +1327,8 @@ namespace braraVio.Translation.Gui
         /// <summary>
         /// Returns true for an empty expression or one without "Translation("; otherwise it looks
         /// up only the first literal. Example: in $Translation("Save","x"), "Translation(" starts
-        /// at 1, so the literal starts at 1+13=14, just past the quote; the next "\"," is at 18,
-        /// giving a length of 18-1-13=4 and the literal Save. If no "\"," follows, the length is
-        /// negative, Substring throws, and the exception reaches the worker.
+        /// at 1, so the literal starts at 1+13=14, just past the quote; the closing quote is at 18,
+        /// giving a length of 18-1-13=4 and the literal Save, with or without further arguments.
         /// </summary>
         private bool TranslationExist(string expression)
         {
@@ -1331,7 +1343,7 @@ namespace braraVio.Translation.Gui
                 {
 
                     int pos = expression.IndexOf("Translation(");
-                    string firstliteral = expression.Substring(pos + 13, expression.IndexOf("\",", pos + 13) - pos - 13);
+                    string firstliteral = expression.Substring(pos + 13, expression.IndexOf("\"", pos + 13) - pos - 13);
 
                     // check literal...
                     return TranslationExistFindByIdentifier(firstliteral);

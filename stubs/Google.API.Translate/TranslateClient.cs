@@ -1,5 +1,6 @@
 // Stand-in for the web translation client Google.API.Translate; see README "Stand-ins".
-// There is no network here: Translate returns the text marked with the target language, e.g. "[de] Save".
+// There is no network here: Translate returns the text marked with the target language, e.g. "[de] Save";
+// an empty text stays empty.
 namespace Google.API.Translate
 {
     public class TranslateClient
@@ -11,7 +12,7 @@ namespace Google.API.Translate
 
         public string Translate(string text, Language from, Language to)
         {
-            return "[" + to + "] " + text;
+            return string.IsNullOrEmpty(text) ? text : "[" + to + "] " + text;
         }
     }
 

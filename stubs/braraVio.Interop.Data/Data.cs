@@ -189,12 +189,6 @@ namespace braraVio.Interop.Data
         public string Title { get; set; }
         public int ItemIndex { get; set; }
         public ParserRequest TitlePrq { get; set; }
-        /// <summary>The title request under its other name: one slot with TitlePrq.</summary>
-        public ParserRequest ParserRequest
-        {
-            get { return TitlePrq; }
-            set { TitlePrq = value; }
-        }
     }
 
     public class WorkspaceGroups : Collection<WorkspaceGroup> { }

@@ -24,6 +24,9 @@ namespace braraVio.Translation.Tests
 
             Assert.Equal("Total: %1", text);
             Assert.Equal("Translation(\"ORD_1\", ORDERS->Amount)", transformed.Expression);
+            // A space-prefixed name near the start and an unprefixed name at the end are replaced whole.
+            Assert.Equal("A %1", new Transformation(database).Transform(database.Parser.CreateRequest("\"A\" & ORDERS->Amount"), "ORD_3", out transformed, false));
+            Assert.Equal("Sum:&%1", new Transformation(database).Transform(database.Parser.CreateRequest("\"Sum:\"&ORDERS->Amount"), "ORD_4", out transformed, false));
         }
 
         [Fact]

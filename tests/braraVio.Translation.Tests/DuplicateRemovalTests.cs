@@ -79,6 +79,9 @@ namespace braraVio.Translation.Tests
             field.SaveCheckErrorMessagePrq = Prq("SAVE|copy");
             var workspace = new Workspace { Name = "WS", TitlePrq = Prq("SAVE|copy") };
             _data.Workspaces.Add(workspace);
+            // The copy is named by the second of two calls.
+            var group = new WorkspaceGroup { Name = "WSG", TitlePrq = _db.Parser.CreateRequest(Prq("SAVE|other").Expression + " & " + Prq("SAVE|copy").Expression) };
+            _data.WorkspaceGroups.Add(group);
             var layout = new TableLayout { Name = "Order" };
             var control = new FormControl { Name = "Info", Type = OrgDataControlTypesEnum.OrgDataLabelTextControl, ParserRequest = Prq("SAVE|copy"), ToolTipParserRequest = Prq("SAVE|copy") };
             layout.FormControls.Add(control);
@@ -88,11 +91,12 @@ namespace braraVio.Translation.Tests
             var databaseTags = AddForm(_vba.VBComponents, "SAVE|copy");
             var wordTags = AddForm(_repo.GetWordMacroTemplateList().Single().VBProject.VBComponents, "SAVE|copy");
 
-            Assert.Equal(9, Run(_cultures));
+            Assert.Equal(10, Run(_cultures));
 
             var relinked = Prq("SAVE").Expression;
             Assert.All(new[] { field.SaveCheckErrorMessagePrq, workspace.TitlePrq, control.ParserRequest, control.ToolTipParserRequest, column.TitlePrq },
                 request => Assert.Equal(relinked, request.Expression));
+            Assert.Equal(Prq("SAVE|other").Expression + " & " + relinked, group.TitlePrq.Expression);
             Assert.Equal(new object[] { "SAVE", "SAVE", "SAVE|copy" }, databaseTags());
             Assert.Equal(new object[] { "SAVE", "SAVE", "SAVE|copy" }, wordTags());
             Assert.Null(_repo.GetByIdentifier("SAVE|copy"));

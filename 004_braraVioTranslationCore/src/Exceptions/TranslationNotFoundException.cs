@@ -30,8 +30,17 @@ namespace braraVio.Translation.Core.Exceptions
       }
 
       /// <summary>
-      /// Restores the base exception state from serialized data.
+      /// Restores the base exception state and TranslationId from serialized data.
       /// </summary>
-      protected TranslationNotFoundException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
+      protected TranslationNotFoundException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
+      {
+         this.TranslationId = info.GetString("TranslationId");
+      }
+
+      public override void GetObjectData(SerializationInfo info, StreamingContext context)
+      {
+         base.GetObjectData(info, context);
+         info.AddValue("TranslationId", this.TranslationId);
+      }
    }
 }
