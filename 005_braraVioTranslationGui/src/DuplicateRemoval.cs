@@ -501,6 +501,16 @@ namespace braraVio.Translation.Gui
         }
 
         /// <summary>
+        /// Rewrites each call of the old identifier, the counterpart of GetIdentifiersFromExpression.
+        /// For example, `Translation("B")` becomes `Translation("A")` when B is replaced by A, while
+        /// a call of `Translation("B2")` stays.
+        /// </summary>
+        private string RelinkExpression(string expression, string oldIdentifier, string newIdentifier)
+        {
+            return expression.Replace("Translation(\"" + oldIdentifier + "\"", "Translation(\"" + newIdentifier + "\"");
+        }
+
+        /// <summary>
         /// A null request gives false. Otherwise the request counts as translatable when any custom
         /// function it uses is named exactly "Translation", compared case-sensitively.
         /// </summary>
@@ -648,15 +658,13 @@ namespace braraVio.Translation.Gui
             return count;
         }
         /// <summary>
-        /// The expression text is rewritten with a string Replace of the call's opening. For
-        /// example, `Translation("B")` becomes `Translation("A")` when B is replaced by A, while a
-        /// call of `Translation("B2")` stays. The new text is
+        /// The expression text is rewritten by RelinkExpression. The new text is
         /// then compiled into a fresh request and assigned back, because the existing request is
         /// only read, never edited.
         /// </summary>
         private void ReplaceFieldSaveCheckErrorMessagePrq(Field field, string oldIdentifier, string newIdentifier)
         {
-            var expression = field.SaveCheckErrorMessagePrq.Expression.Replace("Translation(\"" + oldIdentifier + "\"", "Translation(\"" + newIdentifier + "\"");
+            var expression = RelinkExpression(field.SaveCheckErrorMessagePrq.Expression, oldIdentifier, newIdentifier);
             var request = _database.Parser.CreateRequest(expression, OrgDbCreateRequestEnum.OrgDbCreateRequestCompileExpression);
             field.SaveCheckErrorMessagePrq = request;
         }
@@ -686,7 +694,7 @@ namespace braraVio.Translation.Gui
         /// </summary>
         private void ReplaceWorkspaceGroupTitlePrq(WorkspaceGroup workspaceGroup, string oldIdentifier, string newIdentifier)
         {
-            var expression = workspaceGroup.TitlePrq.Expression.Replace("Translation(\"" + oldIdentifier + "\"", "Translation(\"" + newIdentifier + "\"");
+            var expression = RelinkExpression(workspaceGroup.TitlePrq.Expression, oldIdentifier, newIdentifier);
             var request = _database.Parser.CreateRequest(expression, OrgDbCreateRequestEnum.OrgDbCreateRequestCompileExpression);
             workspaceGroup.TitlePrq = request;
         }
@@ -715,7 +723,7 @@ namespace braraVio.Translation.Gui
         /// </summary>
         private void ReplaceWorkspaceTitlePrq(Workspace workspace, string oldIdentifier, string newIdentifier)
         {
-            var expression = workspace.TitlePrq.Expression.Replace("Translation(\"" + oldIdentifier + "\"", "Translation(\"" + newIdentifier + "\"");
+            var expression = RelinkExpression(workspace.TitlePrq.Expression, oldIdentifier, newIdentifier);
             var request = _database.Parser.CreateRequest(expression, OrgDbCreateRequestEnum.OrgDbCreateRequestCompileExpression);
             workspace.TitlePrq = request;
         }
@@ -745,7 +753,7 @@ namespace braraVio.Translation.Gui
         /// </summary>
         private void ReplaceFormControlPrq(FormControl formControl, string oldIdentifier, string newIdentifier)
         {
-            var expression = formControl.ParserRequest.Expression.Replace("Translation(\"" + oldIdentifier + "\"", "Translation(\"" + newIdentifier + "\"");
+            var expression = RelinkExpression(formControl.ParserRequest.Expression, oldIdentifier, newIdentifier);
             var request = _database.Parser.CreateRequest(expression, OrgDbCreateRequestEnum.OrgDbCreateRequestCompileExpression);
             formControl.ParserRequest = request;
         }
@@ -775,7 +783,7 @@ namespace braraVio.Translation.Gui
         /// </summary>
         private void ReplaceFormControlToolTipPrq(FormControl formControl, string oldIdentifier, string newIdentifier)
         {
-            var expression = formControl.ToolTipParserRequest.Expression.Replace("Translation(\"" + oldIdentifier + "\"", "Translation(\"" + newIdentifier + "\"");
+            var expression = RelinkExpression(formControl.ToolTipParserRequest.Expression, oldIdentifier, newIdentifier);
             var request = _database.Parser.CreateRequest(expression, OrgDbCreateRequestEnum.OrgDbCreateRequestCompileExpression);
             formControl.ToolTipParserRequest = request;
         }
@@ -805,7 +813,7 @@ namespace braraVio.Translation.Gui
         /// </summary>
         private void ReplaceListColumnTitlePrq(ListColumn listColumn, string oldIdentifier, string newIdentifier)
         {
-            var expression = listColumn.TitlePrq.Expression.Replace("Translation(\"" + oldIdentifier + "\"", "Translation(\"" + newIdentifier + "\"");
+            var expression = RelinkExpression(listColumn.TitlePrq.Expression, oldIdentifier, newIdentifier);
             var request = _database.Parser.CreateRequest(expression,OrgDbCreateRequestEnum.OrgDbCreateRequestCompileExpression);
             listColumn.TitlePrq = request;
         }
