@@ -18,16 +18,6 @@ namespace braraVio.Translation.Core {
         SubForm = 15,
         ListColumn = 16,
         VbaModule = 17,
-        VbaControl = 18,
-        DatabaseProperty = DbProperty,
-        TableProperty = Table_Property,
-        FormControlParserRequest = FormControl_Expression,
-        FormControlToolTipParserRequest = FormControl_ToolTip,
-        DataBrowserColumn = ListColumn,
-        VBAModule = VbaModule,
-        VBAControl = VbaControl,
-        userMarkExpression = UserMarkExpression,
-        TType_Reportlabel = VbaModule,
-        TType_Textbox = VbaControl
+        VbaControl = 18
     }
 }

@@ -545,7 +545,7 @@ namespace braraVio.Translation.Gui
       var actObject = actButton.DataContext as TranslatedObject;
 
       // Report labels and text boxes are enabled by a non-null Caption alone, whatever Prq1 holds.
-      if (actObject.TranslatedObjType == O.ObjectType.TType_Reportlabel || actObject.TranslatedObjType == O.ObjectType.TType_Textbox)
+      if (actObject.TranslatedObjType == O.ObjectType.VbaModule || actObject.TranslatedObjType == O.ObjectType.VbaControl)
       {
         e.CanExecute = actObject.Caption != null;
         return;
@@ -583,7 +583,7 @@ namespace braraVio.Translation.Gui
 
       // Report labels and text boxes are decided by Caption here too, so both transform buttons
       // behave alike for them.
-      if (actObject.TranslatedObjType == O.ObjectType.TType_Reportlabel || actObject.TranslatedObjType == O.ObjectType.TType_Textbox)
+      if (actObject.TranslatedObjType == O.ObjectType.VbaModule || actObject.TranslatedObjType == O.ObjectType.VbaControl)
       {
         e.CanExecute = actObject.Caption != null;
         return;
@@ -616,7 +616,7 @@ namespace braraVio.Translation.Gui
       Button actButton = e.OriginalSource as Button;
       var actObject = actButton.DataContext as TranslatedObject;
 
-      if (actObject.TranslatedObjType == O.ObjectType.TType_Reportlabel || actObject.TranslatedObjType == O.ObjectType.TType_Textbox)
+      if (actObject.TranslatedObjType == O.ObjectType.VbaModule || actObject.TranslatedObjType == O.ObjectType.VbaControl)
       {
         e.CanExecute = actObject.Caption != null;
         return;
@@ -646,7 +646,7 @@ namespace braraVio.Translation.Gui
       Button actButton = e.OriginalSource as Button;
       var actObject = actButton.DataContext as TranslatedObject;
 
-      if (actObject.TranslatedObjType == O.ObjectType.TType_Reportlabel || actObject.TranslatedObjType == O.ObjectType.TType_Textbox)
+      if (actObject.TranslatedObjType == O.ObjectType.VbaModule || actObject.TranslatedObjType == O.ObjectType.VbaControl)
       {
         e.CanExecute = actObject.Caption != null;
         return;
@@ -679,7 +679,7 @@ namespace braraVio.Translation.Gui
       // row is selected; report labels and text boxes can undo only when Tag is non-empty and
       // differs from TagOriginal.
       if (this.CurrentObject == null) return;
-      if (this.CurrentObject.TranslatedObjType == O.ObjectType.TType_Reportlabel || this.CurrentObject.TranslatedObjType == O.ObjectType.TType_Textbox)
+      if (this.CurrentObject.TranslatedObjType == O.ObjectType.VbaModule || this.CurrentObject.TranslatedObjType == O.ObjectType.VbaControl)
       {
         e.CanExecute = this.CurrentObject.TagOriginal != this.CurrentObject.Tag && this.CurrentObject.Tag != null && this.CurrentObject.Tag != string.Empty;
       }
@@ -728,7 +728,7 @@ namespace braraVio.Translation.Gui
       {
         // Stores the text under the AddOn key as needing no translation: the Caption for report
         // labels and text boxes, otherwise Prq1's expression.
-        if (this.CurrentObject.TranslatedObjType == O.ObjectType.TType_Reportlabel || this.CurrentObject.TranslatedObjType == O.ObjectType.TType_Textbox)
+        if (this.CurrentObject.TranslatedObjType == O.ObjectType.VbaModule || this.CurrentObject.TranslatedObjType == O.ObjectType.VbaControl)
           this._dbRepository.AddNotTransformableExpression(this.AddOn, this.CurrentObject.Caption);
         else
           if (this.CurrentObject.Prq1 != null) this._dbRepository.AddNotTransformableExpression(this.AddOn, this.CurrentObject.Prq1.Expression);
@@ -750,7 +750,7 @@ namespace braraVio.Translation.Gui
       // only inside the Prq1 branch, for an expression that calls no translation yet, and
       // otherwise stays false, as it does while no row is selected.
       if (this.CurrentObject == null) return;
-      if (this.CurrentObject.TranslatedObjType == O.ObjectType.TType_Reportlabel || this.CurrentObject.TranslatedObjType == O.ObjectType.TType_Textbox)
+      if (this.CurrentObject.TranslatedObjType == O.ObjectType.VbaModule || this.CurrentObject.TranslatedObjType == O.ObjectType.VbaControl)
         e.CanExecute = !string.IsNullOrEmpty(this.CurrentObject.Caption);
       else
         if (this.CurrentObject.Prq1 != null)

@@ -224,7 +224,7 @@ namespace braraVio.Translation.Gui
             TranslatedObject treeObject = button.DataContext as TranslatedObject;
             CurrentObject = treeObject;
 
-            if (treeObject.TranslatedObjType == ObjectType.VBAModule || treeObject.TranslatedObjType == ObjectType.VBAControl) // VBAModule, VBAControl
+            if (treeObject.TranslatedObjType == ObjectType.VbaModule || treeObject.TranslatedObjType == ObjectType.VbaControl) // VBAModule, VBAControl
             {
                 string newTag = Microsoft.VisualBasic.Interaction.InputBox("Edit VBA module/control tag", "Edit tag - orgTranslation", CurrentObject.Tag, -1, -1);
                 if (!String.IsNullOrEmpty(newTag))
@@ -245,7 +245,7 @@ namespace braraVio.Translation.Gui
                 // object keeps the type the tree set.
                 ObjectType objType = CurrentObject.TranslatedObjType;
                 if (objType == ObjectType.FormControl)
-                    objType = ObjectType.FormControlParserRequest;
+                    objType = ObjectType.FormControl_Expression;
 
                 string expr = CurrentObject.Prq1.Expression;
 
@@ -288,10 +288,10 @@ namespace braraVio.Translation.Gui
 
             ObjectType objType = CurrentObject.TranslatedObjType;
             if (objType == ObjectType.Table)
-                objType = ObjectType.TableProperty;
+                objType = ObjectType.Table_Property;
             else
                 if (objType == ObjectType.FormControl)
-                    objType = ObjectType.FormControlToolTipParserRequest;
+                    objType = ObjectType.FormControl_ToolTip;
 
             string expr = CurrentObject.Prq2.Expression;
 
@@ -322,7 +322,7 @@ namespace braraVio.Translation.Gui
         {
             TranslatedObject treeObject = sender as TranslatedObject;
 
-            if (treeObject.TranslatedObjType == ObjectType.VBAModule || treeObject.TranslatedObjType == ObjectType.VBAControl) // VBAModule, VBAControl
+            if (treeObject.TranslatedObjType == ObjectType.VbaModule || treeObject.TranslatedObjType == ObjectType.VbaControl) // VBAModule, VBAControl
             {
                 treeObject.Tag = treeObject.TagOriginal;
                 SaveVbaTranslation(treeObject);
@@ -331,7 +331,7 @@ namespace braraVio.Translation.Gui
             {
                 ObjectType objType = treeObject.TranslatedObjType;
                 if (objType == ObjectType.FormControl)
-                    objType = ObjectType.FormControlParserRequest;
+                    objType = ObjectType.FormControl_Expression;
 
                 ReplaceParserRequest(treeObject.PrqOriginal1, objType, treeObject.TranslatedObj);
                 treeObject.Prq1 = treeObject.PrqOriginal1;
@@ -349,9 +349,9 @@ namespace braraVio.Translation.Gui
 
             ObjectType objType = treeObject.TranslatedObjType;
             if (objType == ObjectType.Table)
-                objType = ObjectType.TableProperty;
+                objType = ObjectType.Table_Property;
             if (objType == ObjectType.FormControl)
-                objType = ObjectType.FormControlToolTipParserRequest;
+                objType = ObjectType.FormControl_ToolTip;
 
             ReplaceParserRequest(treeObject.PrqOriginal2, objType, treeObject.TranslatedObj);
             treeObject.Prq2 = treeObject.PrqOriginal2;
@@ -1425,7 +1425,7 @@ namespace braraVio.Translation.Gui
                 if (transformingPrq1)
                 {
                     if (objType == ObjectType.FormControl)
-                        objType = ObjectType.FormControlParserRequest;
+                        objType = ObjectType.FormControl_Expression;
 
                     // The returned request replaces the row's expression. On failure the
                     // expression that was passed in comes back, so the row keeps its old value.
@@ -1434,9 +1434,9 @@ namespace braraVio.Translation.Gui
                 else
                 {
                     if (objType == ObjectType.Table)
-                        objType = ObjectType.TableProperty;
+                        objType = ObjectType.Table_Property;
                     if (objType == ObjectType.FormControl)
-                        objType = ObjectType.FormControlToolTipParserRequest;
+                        objType = ObjectType.FormControl_ToolTip;
 
                     treeObject.Prq2 = TransformObjectExpression(treeObject.Prq2, treeObject.Identifier, objType, treeObject.TranslatedObj, clone);
                 }
@@ -1490,10 +1490,10 @@ namespace braraVio.Translation.Gui
         {
             switch (treeObject.TranslatedObjType) // Only these two are directly modifiable
             {
-                case ObjectType.VBAModule: // VBAModule
+                case ObjectType.VbaModule: // VBAModule
                     ((VBComponent)treeObject.TranslatedObj).Properties.Item("Tag").Value = treeObject.Tag;
                     break;
-                case ObjectType.VBAControl: // VBAControl
+                case ObjectType.VbaControl: // VBAControl
                     ((Microsoft.Vbe.Interop.Forms.Control)treeObject.TranslatedObj).Tag = treeObject.Tag;
                     break;
             }
@@ -1614,7 +1614,7 @@ namespace braraVio.Translation.Gui
                         (treeTranslatedObj as Database).TitlePrq = prq; // command = , title, title column description
                         break;
 
-                    case ObjectType.DatabaseProperty: // DatabaseProperty
+                    case ObjectType.DbProperty: // DatabaseProperty
                         // For a database property named Caption, the expression text is stored in
                         // the property CaptionPrq.
                         if (_database.Properties.IsItem(((Property)treeTranslatedObj).Name + "Prq"))
@@ -1631,7 +1631,7 @@ namespace braraVio.Translation.Gui
                         (treeTranslatedObj as Table).TitlePrq = prq; // command = , title, title column description
                         break;
 
-                    case ObjectType.TableProperty: // TableProperty
+                    case ObjectType.Table_Property: // TableProperty
                         if ((treeTranslatedObj as Table).Properties.IsItem("ItemNamePrq"))
                             (treeTranslatedObj as Table).Properties["ItemNamePrq"].Value = prq.Expression;
                         else
@@ -1650,7 +1650,7 @@ namespace braraVio.Translation.Gui
                         (treeTranslatedObj as UserMark).TitlePrq = prq;   // command = , title
                         break;
 
-                    case ObjectType.userMarkExpression: // UserMarkExpression
+                    case ObjectType.UserMarkExpression: // UserMarkExpression
                         (treeTranslatedObj as UserMarkExpression).TitlePrq = prq;   // command = , title
                         break;
 
@@ -1667,11 +1667,11 @@ namespace braraVio.Translation.Gui
                         (treeTranslatedObj as Workspace).TitlePrq = prq;   // command = , title, title column description
                         break;
 
-                    case ObjectType.FormControlParserRequest: // FormControlParserRequest
+                    case ObjectType.FormControl_Expression: // FormControlParserRequest
                         (treeTranslatedObj as FormControl).ParserRequest = prq;   // command = , title
                         break;
 
-                    case ObjectType.FormControlToolTipParserRequest: // FormControlToolTip
+                    case ObjectType.FormControl_ToolTip: // FormControlToolTip
                         (treeTranslatedObj as FormControl).ToolTipParserRequest = prq;   // command = , title
                         break;
 
@@ -1679,7 +1679,7 @@ namespace braraVio.Translation.Gui
                         (treeTranslatedObj as SubForm).TitlePrq = prq;   // command = , title
                         break;
 
-                    case ObjectType.DataBrowserColumn: // List column
+                    case ObjectType.ListColumn: // List column
                         (treeTranslatedObj as ListColumn).TitlePrq = prq;
                         break;
                 }
