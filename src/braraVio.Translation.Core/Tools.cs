@@ -14,17 +14,17 @@ namespace braraVio.Translation.Core
       if (objName == null)
         objName = string.Empty;
 
-      bool hasPrefix = string.IsNullOrEmpty(addOnList.Where(s => objName.ToUpper().StartsWith(s + "_"))
+      bool hasNoAddOnPrefix = string.IsNullOrEmpty(addOnList.Where(s => objName.ToUpper().StartsWith(s + "_"))
                                                       .FirstOrDefault<string>());
-      bool isBelong = objName.ToUpper().StartsWith(addOn + "_");
+      bool belongsToAddOn = objName.ToUpper().StartsWith(addOn + "_");
       bool isAddOnEmpty = string.IsNullOrEmpty(addOn);
-      bool isObjNameIsNotEmpty = !string.IsNullOrEmpty(objName);
+      bool isObjNameNotEmpty = !string.IsNullOrEmpty(objName);
 
-      if (isObjNameIsNotEmpty)
+      if (isObjNameNotEmpty)
         if (isAddOnEmpty)
-          return hasPrefix && (allowNoPrefix ? true : ignoreAllowNoPrefix);
+          return hasNoAddOnPrefix && (allowNoPrefix ? true : ignoreAllowNoPrefix);
         else
-          return isBelong || (hasPrefix && allowNoPrefix);
+          return belongsToAddOn || (hasNoAddOnPrefix && allowNoPrefix);
       else
         return allowNoPrefix;
     }

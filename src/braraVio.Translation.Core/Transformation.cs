@@ -89,9 +89,9 @@ namespace braraVio.Translation.Core
                             // the expression and replaces that key text throughout the expression.
                             // The returned string is then empty. If there is no such match, the
                             // loop goes on and the function is templated like any other.
-                            var regex2 = new Regex("^Translation\\(\"([^\"]*)\"", RegexOptions.IgnoreCase);
+                            var keyRegex = new Regex("^Translation\\(\"([^\"]*)\"", RegexOptions.IgnoreCase);
                             string oldString = null;
-                            var match = regex2.Match(expression);
+                            var match = keyRegex.Match(expression);
                             if (match.Success)
                             {
                                 oldString = match.Groups[1].Value;
@@ -185,15 +185,15 @@ namespace braraVio.Translation.Core
                     // A space-prefixed match is moved one character right, onto the name itself.
                     if (spacePrefixed)
                         position += 1;
-                    int pName = (position + objName.Length);
-                    if (expression.Length > pName)
+                    int nameEnd = (position + objName.Length);
+                    if (expression.Length > nameEnd)
                     {
                         // A following "(" extends the replaced text through the first ")" after
                         // it, so "Sum(a)" is swapped whole for "%s".
-                        if (expression[pName].Equals('('))
+                        if (expression[nameEnd].Equals('('))
                         {
-                            int poss = expression.IndexOf(")", pName);
-                            name = expression.Substring(position, (poss - position) + 1);
+                            int closingBracket = expression.IndexOf(")", nameEnd);
+                            name = expression.Substring(position, (closingBracket - position) + 1);
                         }
                     }
                     expression = expression.Remove(position, name.Length);

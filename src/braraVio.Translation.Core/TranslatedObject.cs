@@ -29,7 +29,7 @@ namespace braraVio.Translation.Core
       private string _bgcolor2 = null;
       private string _prqName1 = null;
       private string _prqName2 = null;
-      private List<TranslatedObject> _Objects = null;
+      private List<TranslatedObject> _treeObjects = null;
       public ObjectType TranslatedObjType;
       public object TranslatedObj;
 
@@ -163,8 +163,8 @@ namespace braraVio.Translation.Core
 
       public List<TranslatedObject> TreeObjects
       {
-         get { return this._Objects; }
-         set { this._Objects = value; }
+         get { return this._treeObjects; }
+         set { this._treeObjects = value; }
       }
       public string BackgroundColor1
       {
