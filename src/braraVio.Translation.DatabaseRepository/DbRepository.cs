@@ -519,19 +519,19 @@ namespace braraVio.Translation.DatabaseRepository
 
 		public CultureInfo GetDefaultLanguage(string addOn)
 		{
-			string defaultLanguageIdentitfyer;
+			string defaultLanguageIdentifier;
 
 			try
 			{
 				if (string.IsNullOrEmpty(addOn.Trim()))
 					addOn = "OFFICE";
 
-				defaultLanguageIdentitfyer = addOn + "_DefaultLanguage";
+				defaultLanguageIdentifier = addOn + "_DefaultLanguage";
 
-				if (!_database.Properties.IsItem(defaultLanguageIdentitfyer))
-					_database.Properties.Create(defaultLanguageIdentitfyer, "eng");
+				if (!_database.Properties.IsItem(defaultLanguageIdentifier))
+					_database.Properties.Create(defaultLanguageIdentifier, "eng");
 
-				return new CultureInfo(CultureIdentifier.GetCultureLCID(_database.Properties[defaultLanguageIdentitfyer].Value.ToString()));
+				return new CultureInfo(CultureIdentifier.GetCultureLCID(_database.Properties[defaultLanguageIdentifier].Value.ToString()));
 			}
 			catch (Exception ex)
 			{
@@ -543,22 +543,22 @@ namespace braraVio.Translation.DatabaseRepository
 		{
 			if (language == null) return;
 
-			string defaultLanguageIdentitfyer;
+			string defaultLanguageIdentifier;
 
 			try
 			{
 				if (string.IsNullOrEmpty(addOn.Trim()))
 					addOn = "OFFICE";
 
-				defaultLanguageIdentitfyer = addOn + "_DefaultLanguage";
+				defaultLanguageIdentifier = addOn + "_DefaultLanguage";
 
-				if (!_database.Properties.IsItem(defaultLanguageIdentitfyer))
+				if (!_database.Properties.IsItem(defaultLanguageIdentifier))
 				{
-					_database.Properties.Create(defaultLanguageIdentitfyer, language.ThreeLetterISOLanguageName);
+					_database.Properties.Create(defaultLanguageIdentifier, language.ThreeLetterISOLanguageName);
 				}
 				else
 				{
-					_database.Properties[defaultLanguageIdentitfyer].Value = language.ThreeLetterISOLanguageName;
+					_database.Properties[defaultLanguageIdentifier].Value = language.ThreeLetterISOLanguageName;
 				}
 			}
 			catch (Exception ex)
@@ -578,19 +578,19 @@ namespace braraVio.Translation.DatabaseRepository
 
 		public List<string> GetNotTransformableExpressions(string addOn)
 		{
-			string ignoreIdentitfyer;
+			string ignoreIdentifier;
 			List<string> ignoreExpressions = new List<string>();
 
 			try
 			{
 				if (string.IsNullOrEmpty(addOn.Trim()))
 					addOn = "Office";
-				ignoreIdentitfyer = addOn + "_TranslationIgnore";
+				ignoreIdentifier = addOn + "_TranslationIgnore";
 
-				if (_database.Properties.IsItem(ignoreIdentitfyer))
+				if (_database.Properties.IsItem(ignoreIdentifier))
 				{
 					XmlSerializer serializer = new XmlSerializer(ignoreExpressions.GetType());
-					StringReader stringReader = new StringReader(_database.Properties[ignoreIdentitfyer].Value.ToString());
+					StringReader stringReader = new StringReader(_database.Properties[ignoreIdentifier].Value.ToString());
 
 					ignoreExpressions = (List<string>)serializer.Deserialize(stringReader);
 				}
@@ -605,7 +605,7 @@ namespace braraVio.Translation.DatabaseRepository
 
 		public void AddNotTransformableExpression(string addOn, string expression)
 		{
-			string ignoreIdentitfyer;
+			string ignoreIdentifier;
 			StringWriter stringWriter = new StringWriter();
 			List<string> ignoreExpressions = new List<string>();
 			XmlSerializer serializer = new XmlSerializer(ignoreExpressions.GetType());
@@ -615,11 +615,11 @@ namespace braraVio.Translation.DatabaseRepository
 				if (string.IsNullOrEmpty(addOn.Trim()))
 					addOn = "Office";
 
-				ignoreIdentitfyer = addOn + "_TranslationIgnore";
+				ignoreIdentifier = addOn + "_TranslationIgnore";
 
 				//if does not exist .create
-				if (!_database.Properties.IsItem(ignoreIdentitfyer))
-					_database.Properties.Create(ignoreIdentitfyer, "");
+				if (!_database.Properties.IsItem(ignoreIdentifier))
+					_database.Properties.Create(ignoreIdentifier, "");
 				else
 					ignoreExpressions = GetNotTransformableExpressions(addOn);
 
@@ -630,7 +630,7 @@ namespace braraVio.Translation.DatabaseRepository
 
 				//Write the list of ignored expressions to the database
 				serializer.Serialize(stringWriter, ignoreExpressions);
-				_database.Properties[ignoreIdentitfyer].Value = stringWriter.ToString();
+				_database.Properties[ignoreIdentifier].Value = stringWriter.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -640,7 +640,7 @@ namespace braraVio.Translation.DatabaseRepository
 
 		public void RemoveNotTransformableExpression(string addOn, string expression)
 		{
-			string ignoreIdentitfyer;
+			string ignoreIdentifier;
 			StringWriter stringWriter = new StringWriter();
 			List<string> ignoreExpressions = new List<string>();
 			XmlSerializer serializer = new XmlSerializer(ignoreExpressions.GetType());
@@ -650,10 +650,10 @@ namespace braraVio.Translation.DatabaseRepository
 				if (string.IsNullOrEmpty(addOn.Trim()))
 					addOn = "Office";
 
-				ignoreIdentitfyer = addOn + "_TranslationIgnore";
+				ignoreIdentifier = addOn + "_TranslationIgnore";
 
 				//if exists
-				if (_database.Properties.IsItem(ignoreIdentitfyer))
+				if (_database.Properties.IsItem(ignoreIdentifier))
 					ignoreExpressions = GetNotTransformableExpressions(addOn);
 
 				if (ignoreExpressions.Contains(expression))
@@ -663,7 +663,7 @@ namespace braraVio.Translation.DatabaseRepository
 
 				//Write the list of ignored expressions to the database
 				serializer.Serialize(stringWriter, ignoreExpressions);
-				_database.Properties[ignoreIdentitfyer].Value = stringWriter.ToString();
+				_database.Properties[ignoreIdentifier].Value = stringWriter.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -675,8 +675,8 @@ namespace braraVio.Translation.DatabaseRepository
 		{
 			try
 			{
-				PropertyInfo newValueForTranslationDirtyFlag = typeof (Translation).GetProperty("IsDirty");
-				MethodInfo setDirtyPropertyForTranslation = newValueForTranslationDirtyFlag.GetSetMethod(nonPublic: true);
+				PropertyInfo isDirtyProperty = typeof (Translation).GetProperty("IsDirty");
+				MethodInfo setDirtyPropertyForTranslation = isDirtyProperty.GetSetMethod(nonPublic: true);
 
 				setDirtyPropertyForTranslation.Invoke(translation, new object[] { /* value: */ false});
 			}
@@ -690,8 +690,8 @@ namespace braraVio.Translation.DatabaseRepository
 		{
 			try
 			{
-				PropertyInfo newValueForTranslationIdFlag = typeof (Translation).GetProperty("Id");
-				MethodInfo setIdPropertyForTranslation = newValueForTranslationIdFlag.GetSetMethod(nonPublic: true);
+				PropertyInfo idProperty = typeof (Translation).GetProperty("Id");
+				MethodInfo setIdPropertyForTranslation = idProperty.GetSetMethod(nonPublic: true);
 
 				setIdPropertyForTranslation.Invoke(translation, new object[] { /* value: */ ""});
 			}
@@ -705,8 +705,8 @@ namespace braraVio.Translation.DatabaseRepository
 		{
 			try
 			{
-				PropertyInfo newValueForTranslationIdFlag = typeof (Translation).GetProperty("Id");
-				MethodInfo setIdPropertyForTranslation = newValueForTranslationIdFlag.GetSetMethod(nonPublic: true);
+				PropertyInfo idProperty = typeof (Translation).GetProperty("Id");
+				MethodInfo setIdPropertyForTranslation = idProperty.GetSetMethod(nonPublic: true);
 
 				setIdPropertyForTranslation.Invoke(translation, new object[] { /* value: */ id});
 			}
