@@ -26,43 +26,27 @@ namespace braraVio.Translation.DatabaseRepository
             {
                 if (!_database.Parser.CustomFunctions.IsItem(Definitions.CustomFunctionTranslationName))
                 {
-                    string sourceCode;
-
-                    sourceCode = My.Resources.Resources.CF_Translation;
-                    CreateCustomFunction(sourceCode);
+                    CreateCustomFunction(My.Resources.Resources.CF_Translation);
                 }
 
                 if (!_database.Parser.CustomFunctions.IsItem(Definitions.CustomFunctionGetTranslationName))
                 {
-                    string sourceCode;
-
-                    sourceCode = My.Resources.Resources.CF_GetTranslation;
-                    CreateCustomFunction(sourceCode);
+                    CreateCustomFunction(My.Resources.Resources.CF_GetTranslation);
                 }
 
                 if (!_database.Parser.CustomFunctions.IsItem(Definitions.CustomFunctionCurrentLanguageName))
                 {
-                    string sourceCode;
-
-                    sourceCode = My.Resources.Resources.CF_CurrentLanguage;
-                    CreateCustomFunction(sourceCode);
+                    CreateCustomFunction(My.Resources.Resources.CF_CurrentLanguage);
                 }
 
                 if (!_database.Parser.CustomFunctions.IsItem(Definitions.CustomFunctionFallbackLanguageName))
                 {
-                    string sourceCode;
-
-                    sourceCode = My.Resources.Resources.CF_FallbackLanguage;
-                    CreateCustomFunction(sourceCode);
+                    CreateCustomFunction(My.Resources.Resources.CF_FallbackLanguage);
                 }
 
                 if (!_data.VbModules.IsItem(Definitions.ModulTranslateMacrosName))
                 {
-                    byte[] sourceCode;
-
-                    sourceCode = My.Resources.Resources.TranslateMacros;
-
-                    using (TemporaryFile TempFile = new TemporaryFile("TranslateMacros.bas", sourceCode))
+                    using (TemporaryFile TempFile = new TemporaryFile("TranslateMacros.bas", My.Resources.Resources.TranslateMacros))
                     {
                         try
                         {

@@ -267,9 +267,7 @@ namespace braraVio.Translation.DatabaseRepository
 			{
 				if (!FindByIdentifier(identifier, false)) return null;
 
-				Translation tempTranslation = ReadTranslation();
-
-				return tempTranslation;
+				return ReadTranslation();
 			}
 			catch (Exception exRead)
 			{
@@ -285,9 +283,7 @@ namespace braraVio.Translation.DatabaseRepository
 
 				if (!FindById(id, false)) return null;
 
-				Translation tempTranslation = ReadTranslation();
-
-				return tempTranslation;
+				return ReadTranslation();
 			}
 			catch (Exception exRead)
 			{
@@ -323,12 +319,11 @@ namespace braraVio.Translation.DatabaseRepository
 			{
 				Translation tempTranslation = new Translation();
 
-				Table translationTable = _translationTable;
-				SetTranslationId(tempTranslation, Conversions.ToString(translationTable.Fields["Id"].Value));
-				tempTranslation.Identifier = Conversions.ToString(translationTable.Fields["Identifier"].Value);
-				tempTranslation.AddOn = Conversions.ToString(translationTable.Fields["AddOn"].Value);
-				tempTranslation.Description = Conversions.ToString(translationTable.Fields["Description"].Value);
-				tempTranslation.TechDescription = Conversions.ToString(translationTable.Fields["TechDescription"].Value);
+				SetTranslationId(tempTranslation, Conversions.ToString(_translationTable.Fields["Id"].Value));
+				tempTranslation.Identifier = Conversions.ToString(_translationTable.Fields["Identifier"].Value);
+				tempTranslation.AddOn = Conversions.ToString(_translationTable.Fields["AddOn"].Value);
+				tempTranslation.Description = Conversions.ToString(_translationTable.Fields["Description"].Value);
+				tempTranslation.TechDescription = Conversions.ToString(_translationTable.Fields["TechDescription"].Value);
 
 				foreach (CultureInfo culture in _languages)
 					tempTranslation.Translations.Add(culture,
