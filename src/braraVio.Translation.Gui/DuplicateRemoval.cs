@@ -113,12 +113,12 @@ namespace braraVio.Translation.Gui
             IndexGetAllObjects();
 
             DuplicatesFound?.Invoke(duplicates.Count);
-            var currentDuplexCoun = 0;
+            var removedCount = 0;
             foreach (var duplicate in duplicates)
             {
                 result += ChangeTranslationLinkForObjects(duplicate.Original, duplicate.Duplicates);
                 RemoveTranslations(duplicate.Duplicates);
-                DuplicateRemoved?.Invoke(++currentDuplexCoun);
+                DuplicateRemoved?.Invoke(++removedCount);
             }
 
             return result;

@@ -58,7 +58,7 @@ namespace braraVio.Translation.Gui
 		/// Subscribers of CurrentTranslationsChanged. The CurrentTranslations setter invokes it
 		/// with the new collection as sender and null arguments.
 		/// </summary>
-		private EventHandler<System.EventArgs> eventHandler;
+		private EventHandler<System.EventArgs> _currentTranslationsChanged;
 		/// <summary>
 		/// Subscribers of ShowTranslationGridColumns. RefreshTranslations invokes it with null
 		/// sender and arguments after it binds a non-empty list.
@@ -66,18 +66,19 @@ namespace braraVio.Translation.Gui
 		private EventHandler _showGridTransColumns;
 
 		/// <summary>
-		/// The explicit accessors keep subscribers in eventHandler through Delegate.Combine and
-		/// Remove. Removing a handler that was never added leaves the list unchanged.
+		/// The explicit accessors keep subscribers in _currentTranslationsChanged through
+		/// Delegate.Combine and Remove. Removing a handler that was never added leaves the list
+		/// unchanged.
 		/// </summary>
 		public event EventHandler<EventArgs> CurrentTranslationsChanged
 		{
 			add
 			{
-				eventHandler = (EventHandler<System.EventArgs>)System.Delegate.Combine(eventHandler, value);
+				_currentTranslationsChanged = (EventHandler<System.EventArgs>)System.Delegate.Combine(_currentTranslationsChanged, value);
 			}
 			remove
 			{
-				eventHandler = (EventHandler<EventArgs>)System.Delegate.Remove(eventHandler, value);
+				_currentTranslationsChanged = (EventHandler<EventArgs>)System.Delegate.Remove(_currentTranslationsChanged, value);
 			}
 		}
 
@@ -502,8 +503,8 @@ namespace braraVio.Translation.Gui
 				{
 					_currentTranslations = value;
 					// Raise CurrentTranslationsChanged event
-                    if (eventHandler != null)
-                        eventHandler(value, null);
+                    if (_currentTranslationsChanged != null)
+                        _currentTranslationsChanged(value, null);
 				}
 			}
 		}

@@ -365,60 +365,60 @@ namespace braraVio.Translation.Gui
       UserPreferences userPreference = new UserPreferences();
 
       // Name Column
-      var c2Nrow = new GridViewDataColumn();
+      var dataColumn = new GridViewDataColumn();
       // Column order is Name, then for each present property its data column followed by
       // transform, clone-relink and edit buttons (40, 40 and 30 pixels), then Caption, then Tag
       // with its own three buttons.
-      c2Nrow.Header = "Name";
-      c2Nrow.UniqueName = "Name";
+      dataColumn.Header = "Name";
+      dataColumn.UniqueName = "Name";
       // OneWay bindings make the cells display-only; changes happen through the button commands
       // and the host.
-      c2Nrow.DataMemberBinding = new Binding("Name");
-      c2Nrow.DataMemberBinding.Mode = BindingMode.OneWay;
-      c2Nrow.Width = new GridViewLength(userPreference.WName);
-      this.GridViewObjectsDetails.Columns.Add(c2Nrow);
+      dataColumn.DataMemberBinding = new Binding("Name");
+      dataColumn.DataMemberBinding.Mode = BindingMode.OneWay;
+      dataColumn.Width = new GridViewLength(userPreference.WName);
+      this.GridViewObjectsDetails.Columns.Add(dataColumn);
       
       // Presence is tested on the parent object, so the column is shown for every row, including
       // rows whose own Prq1 is null.
       if (_treeObject.PrqName1 != null)
       {
         // Property 1 Column
-        c2Nrow = new GridViewDataColumn();
-        c2Nrow.Header = _treeObject.PrqName1;
-        c2Nrow.UniqueName = "Prq1";
+        dataColumn = new GridViewDataColumn();
+        dataColumn.Header = _treeObject.PrqName1;
+        dataColumn.UniqueName = "Prq1";
         // The binding path goes through Prq1, so a row with no Prq1 shows an empty cell.
-        c2Nrow.DataMemberBinding = new Binding("Prq1.Expression");
-        c2Nrow.DataMemberBinding.Mode = BindingMode.OneWay;
+        dataColumn.DataMemberBinding = new Binding("Prq1.Expression");
+        dataColumn.DataMemberBinding.Mode = BindingMode.OneWay;
         // FindResource throws if the key is missing, whereas the Resources indexer used for the
         // templates yields null.
-        c2Nrow.CellStyle = (Style)this.FindResource("CellStyle1");
-        c2Nrow.Width = new GridViewLength(userPreference.WPrq1);
-        this.GridViewObjectsDetails.Columns.Add(c2Nrow);
+        dataColumn.CellStyle = (Style)this.FindResource("CellStyle1");
+        dataColumn.Width = new GridViewLength(userPreference.WPrq1);
+        this.GridViewObjectsDetails.Columns.Add(dataColumn);
 
         // Translation Button Prq1
         DataTemplate dataTemplate = this.Resources["TransformTemplate1"] as DataTemplate;
         // No UniqueName, so SaveColumnsWidth skips it; IsResizable false keeps the fixed width.
-        var c0Trans = new GridViewDataColumn();
-        c0Trans.CellTemplate = dataTemplate;
-        c0Trans.Width = new GridViewLength(40);
-        c0Trans.IsResizable = false;
-        this.GridViewObjectsDetails.Columns.Add(c0Trans);
+        var buttonColumn = new GridViewDataColumn();
+        buttonColumn.CellTemplate = dataTemplate;
+        buttonColumn.Width = new GridViewLength(40);
+        buttonColumn.IsResizable = false;
+        this.GridViewObjectsDetails.Columns.Add(buttonColumn);
 
         // CloneRelink Button Prq1
         dataTemplate = this.Resources["CloneRelinkTemplate1"] as DataTemplate;
-        c0Trans = new GridViewDataColumn();
-        c0Trans.CellTemplate = dataTemplate;
-        c0Trans.Width = new GridViewLength(40);
-        c0Trans.IsResizable = false;
-        this.GridViewObjectsDetails.Columns.Add(c0Trans);
+        buttonColumn = new GridViewDataColumn();
+        buttonColumn.CellTemplate = dataTemplate;
+        buttonColumn.Width = new GridViewLength(40);
+        buttonColumn.IsResizable = false;
+        this.GridViewObjectsDetails.Columns.Add(buttonColumn);
 
         // Edit Expression Button Prq1
         dataTemplate = this.Resources["EditTemplate1"] as DataTemplate;
-        c0Trans = new GridViewDataColumn();
-        c0Trans.CellTemplate = dataTemplate;
-        c0Trans.Width = new GridViewLength(30);
-        c0Trans.IsResizable = false;
-        this.GridViewObjectsDetails.Columns.Add(c0Trans);
+        buttonColumn = new GridViewDataColumn();
+        buttonColumn.CellTemplate = dataTemplate;
+        buttonColumn.Width = new GridViewLength(30);
+        buttonColumn.IsResizable = false;
+        this.GridViewObjectsDetails.Columns.Add(buttonColumn);
       }
 
       // Mirrors the first property block, using the "2" templates and CellStyle2 so the buttons
@@ -426,38 +426,38 @@ namespace braraVio.Translation.Gui
       if (_treeObject.PrqName2 != null)
       {
         // Property 2 Column
-        c2Nrow = new GridViewDataColumn();
-        c2Nrow.Header = _treeObject.PrqName2;
-        c2Nrow.UniqueName = "Prq2";
-        c2Nrow.DataMemberBinding = new Binding("Prq2.Expression");
-        c2Nrow.DataMemberBinding.Mode = BindingMode.OneWay;
-        c2Nrow.CellStyle = (Style)this.FindResource("CellStyle2");
-        c2Nrow.Width = new GridViewLength(userPreference.WPrq2);
-        this.GridViewObjectsDetails.Columns.Add(c2Nrow);
+        dataColumn = new GridViewDataColumn();
+        dataColumn.Header = _treeObject.PrqName2;
+        dataColumn.UniqueName = "Prq2";
+        dataColumn.DataMemberBinding = new Binding("Prq2.Expression");
+        dataColumn.DataMemberBinding.Mode = BindingMode.OneWay;
+        dataColumn.CellStyle = (Style)this.FindResource("CellStyle2");
+        dataColumn.Width = new GridViewLength(userPreference.WPrq2);
+        this.GridViewObjectsDetails.Columns.Add(dataColumn);
 
         // Translation Button Prq2
         DataTemplate dataTemplate = this.Resources["TransformTemplate2"] as DataTemplate;
-        var c3Trans = new GridViewDataColumn();
-        c3Trans.CellTemplate = dataTemplate;
-        c3Trans.Width = new GridViewLength(40);
-        c3Trans.IsResizable = false;
-        this.GridViewObjectsDetails.Columns.Add(c3Trans);
+        var buttonColumn = new GridViewDataColumn();
+        buttonColumn.CellTemplate = dataTemplate;
+        buttonColumn.Width = new GridViewLength(40);
+        buttonColumn.IsResizable = false;
+        this.GridViewObjectsDetails.Columns.Add(buttonColumn);
 
         // CloneRelink Button Prq2
         dataTemplate = this.Resources["CloneRelinkTemplate2"] as DataTemplate;
-        c3Trans = new GridViewDataColumn();
-        c3Trans.CellTemplate = dataTemplate;
-        c3Trans.Width = new GridViewLength(40);
-        c3Trans.IsResizable = false;
-        this.GridViewObjectsDetails.Columns.Add(c3Trans);
+        buttonColumn = new GridViewDataColumn();
+        buttonColumn.CellTemplate = dataTemplate;
+        buttonColumn.Width = new GridViewLength(40);
+        buttonColumn.IsResizable = false;
+        this.GridViewObjectsDetails.Columns.Add(buttonColumn);
 
         // Edit Expression Button Prq2
         dataTemplate = this.Resources["EditTemplate2"] as DataTemplate;
-        c3Trans = new GridViewDataColumn();
-        c3Trans.CellTemplate = dataTemplate;
-        c3Trans.Width = new GridViewLength(30);
-        c3Trans.IsResizable = false;
-        this.GridViewObjectsDetails.Columns.Add(c3Trans);
+        buttonColumn = new GridViewDataColumn();
+        buttonColumn.CellTemplate = dataTemplate;
+        buttonColumn.Width = new GridViewLength(30);
+        buttonColumn.IsResizable = false;
+        this.GridViewObjectsDetails.Columns.Add(buttonColumn);
       }
 
       // Caption Column
@@ -465,14 +465,14 @@ namespace braraVio.Translation.Gui
       {
         // The Caption column has no buttons of its own; report labels and text boxes are handled
         // through the first property's buttons, whose CanExecute checks Caption.
-        c2Nrow = new GridViewDataColumn();
-        c2Nrow.Header = "Caption";
-        c2Nrow.UniqueName = "Caption";
-        c2Nrow.DataMemberBinding = new Binding("Caption");
-        c2Nrow.DataMemberBinding.Mode = BindingMode.OneWay;
-        c2Nrow.CellStyle = (Style)this.FindResource("CellStyle1");
-        c2Nrow.Width = new GridViewLength(userPreference.WCaption);
-        this.GridViewObjectsDetails.Columns.Add(c2Nrow);
+        dataColumn = new GridViewDataColumn();
+        dataColumn.Header = "Caption";
+        dataColumn.UniqueName = "Caption";
+        dataColumn.DataMemberBinding = new Binding("Caption");
+        dataColumn.DataMemberBinding.Mode = BindingMode.OneWay;
+        dataColumn.CellStyle = (Style)this.FindResource("CellStyle1");
+        dataColumn.Width = new GridViewLength(userPreference.WCaption);
+        this.GridViewObjectsDetails.Columns.Add(dataColumn);
       }
 
       // Tag Column and the Translation Button for the Tag
@@ -480,38 +480,38 @@ namespace braraVio.Translation.Gui
       {
         // Tag's buttons reuse the "1" templates, so they run the Transform1, CloneRelink1 and
         // EditExpression1 handlers and raise the first property's events.
-        c2Nrow = new GridViewDataColumn();
-        c2Nrow.Header = "Tag";
-        c2Nrow.UniqueName = "Tag";
-        c2Nrow.DataMemberBinding = new Binding("Tag");
-        c2Nrow.DataMemberBinding.Mode = BindingMode.OneWay;
-        c2Nrow.CellStyle = (Style)this.FindResource("CellStyle1");
-        c2Nrow.Width = new GridViewLength(userPreference.WTag);
-        this.GridViewObjectsDetails.Columns.Add(c2Nrow);
+        dataColumn = new GridViewDataColumn();
+        dataColumn.Header = "Tag";
+        dataColumn.UniqueName = "Tag";
+        dataColumn.DataMemberBinding = new Binding("Tag");
+        dataColumn.DataMemberBinding.Mode = BindingMode.OneWay;
+        dataColumn.CellStyle = (Style)this.FindResource("CellStyle1");
+        dataColumn.Width = new GridViewLength(userPreference.WTag);
+        this.GridViewObjectsDetails.Columns.Add(dataColumn);
 
         // Translation Button Tag
         DataTemplate dataTemplate = this.Resources["TransformTemplate1"] as DataTemplate;
-        var c0Trans = new GridViewDataColumn();
-        c0Trans.CellTemplate = dataTemplate;
-        c0Trans.Width = new GridViewLength(40);
-        c0Trans.IsResizable = false;
-        this.GridViewObjectsDetails.Columns.Add(c0Trans);
+        var buttonColumn = new GridViewDataColumn();
+        buttonColumn.CellTemplate = dataTemplate;
+        buttonColumn.Width = new GridViewLength(40);
+        buttonColumn.IsResizable = false;
+        this.GridViewObjectsDetails.Columns.Add(buttonColumn);
 
         // CloneRelink Button Tag
         dataTemplate = this.Resources["CloneRelinkTemplate1"] as DataTemplate;
-        c0Trans = new GridViewDataColumn();
-        c0Trans.CellTemplate = dataTemplate;
-        c0Trans.Width = new GridViewLength(40);
-        c0Trans.IsResizable = false;
-        this.GridViewObjectsDetails.Columns.Add(c0Trans);
+        buttonColumn = new GridViewDataColumn();
+        buttonColumn.CellTemplate = dataTemplate;
+        buttonColumn.Width = new GridViewLength(40);
+        buttonColumn.IsResizable = false;
+        this.GridViewObjectsDetails.Columns.Add(buttonColumn);
 
         // Edit Expression Button Tag
         dataTemplate = this.Resources["EditTemplate1"] as DataTemplate;
-        c0Trans = new GridViewDataColumn();
-        c0Trans.CellTemplate = dataTemplate;
-        c0Trans.Width = new GridViewLength(30);
-        c0Trans.IsResizable = false;
-        this.GridViewObjectsDetails.Columns.Add(c0Trans);
+        buttonColumn = new GridViewDataColumn();
+        buttonColumn.CellTemplate = dataTemplate;
+        buttonColumn.Width = new GridViewLength(30);
+        buttonColumn.IsResizable = false;
+        this.GridViewObjectsDetails.Columns.Add(buttonColumn);
       }
       try
       {

@@ -35,10 +35,10 @@ namespace braraVio.Translation.Gui
                 _addOn = addOn;
 
             IgnoredExpressions = new List<IgnoredExpression>();
-            List<string> sl = dbRepository.GetNotTransformableExpressions(_addOn);
-            foreach (string s in sl)
+            List<string> expressions = dbRepository.GetNotTransformableExpressions(_addOn);
+            foreach (string expression in expressions)
             {
-                IgnoredExpressions.Add(new IgnoredExpression { Expression = s });
+                IgnoredExpressions.Add(new IgnoredExpression { Expression = expression });
             }
             // The grid shows this same list object, so later removals from it reach the grid once
             // it is rebound.

@@ -790,10 +790,10 @@ namespace braraVio.Translation.Gui
         /// </summary>
         private string SaveLayoutAsString()
         {
-            MemoryStream stream1 = new MemoryStream();
-            this.dockingMain.SaveLayout(stream1);
-            stream1.Seek(0, SeekOrigin.Begin);
-            StreamReader reader = new StreamReader(stream1);
+            MemoryStream stream = new MemoryStream();
+            this.dockingMain.SaveLayout(stream);
+            stream.Seek(0, SeekOrigin.Begin);
+            StreamReader reader = new StreamReader(stream);
             return reader.ReadToEnd();
         }
         /// <summary>
@@ -1131,9 +1131,9 @@ namespace braraVio.Translation.Gui
             {
                 // The ignore-list window receives the repository and the add-on that is current
                 // when it opens.
-                IgnoreListWindow gw = new IgnoreListWindow(_dbRepository, AddOn);
+                IgnoreListWindow ignoreListWindow = new IgnoreListWindow(_dbRepository, AddOn);
                
-                gw.Show();
+                ignoreListWindow.Show();
             }
             catch (Exception exc)
             {
@@ -2103,21 +2103,21 @@ namespace braraVio.Translation.Gui
                                 }
 
                                 // Only subforms that belong are transformed and descended into.
-                                foreach (SubForm sfb in fc.SubForms)
+                                foreach (SubForm subForm in fc.SubForms)
                                 {
-                                    if (braraVio.Translation.Core.Tools.BelongToAddOn(sfb.Name, AddOn, _addOnList, allowNoPrefix, false))
+                                    if (braraVio.Translation.Core.Tools.BelongToAddOn(subForm.Name, AddOn, _addOnList, allowNoPrefix, false))
                                     {
                                         // SubForm
-                                        prqToTransform = sfb.TitlePrq ?? _database.Parser.CreateRequest('"' + sfb.Title + '"');
-                                        transformedPrq = CreateAddTransformation(prqToTransform, identifierPrefix + fc.Name + "." + sfb.Name, translationList, log);
+                                        prqToTransform = subForm.TitlePrq ?? _database.Parser.CreateRequest('"' + subForm.Title + '"');
+                                        transformedPrq = CreateAddTransformation(prqToTransform, identifierPrefix + fc.Name + "." + subForm.Name, translationList, log);
                                         if (transformedPrq != null)
                                         {
-                                            sfb.TitlePrq = transformedPrq;   // command = , title
+                                            subForm.TitlePrq = transformedPrq;   // command = , title
                                             transformedPrq = null;
                                         }
                                         // All controls inside a subform that belongs are accepted,
                                         // because allowNoPrefix is passed as true.
-                                        BatchTransformationFormControls(sfb.FormControls, identifierPrefix + fc.Name + "." + sfb.Name + ".", true, translationList, log);
+                                        BatchTransformationFormControls(subForm.FormControls, identifierPrefix + fc.Name + "." + subForm.Name + ".", true, translationList, log);
                                     }
                                 }
                                 break;

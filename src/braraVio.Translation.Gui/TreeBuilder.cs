@@ -340,9 +340,9 @@ namespace braraVio.Translation.Gui
                         // Each template's VBProject components are read through the VBE interop;
                         // for a template named Letter.dotm the node is titled "Letter.dotm VBA". A
                         // template whose node has no children is left out.
-                        var word = AddVBACollection(template.VBProject.VBComponents as VBIDE.VBComponents, template.Name + " VBA", template.Name, addOn);
-                        if (word.Children.Count > 0)
-                            vbaCollectionList.Add(word);
+                        var templateCollection = AddVBACollection(template.VBProject.VBComponents as VBIDE.VBComponents, template.Name + " VBA", template.Name, addOn);
+                        if (templateCollection.Children.Count > 0)
+                            vbaCollectionList.Add(templateCollection);
                     }
                 }
                 catch (System.Runtime.InteropServices.COMException cex)
@@ -1039,10 +1039,10 @@ namespace braraVio.Translation.Gui
         {
             // The column out-value is not used; any return value other than -1, including 0,
             // counts as not parsable.
-            int icColumn;
-            int ie = _database.Parser.CheckExpression(expression, out icColumn);
+            int errorColumn;
+            int errorPosition = _database.Parser.CheckExpression(expression, out errorColumn);
 
-            return ie == -1;
+            return errorPosition == -1;
         }
 
         /// <summary>
