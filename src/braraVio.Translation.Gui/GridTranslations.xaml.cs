@@ -457,8 +457,7 @@ namespace braraVio.Translation.Gui
 				}
 				else
 				{
-					braraVio.Translation.Core.Translation currentTranslation = this.GridViewTranslations.SelectedItem as braraVio.Translation.Core.Translation;
-					return currentTranslation;
+					return this.GridViewTranslations.SelectedItem as braraVio.Translation.Core.Translation;
 				}
 			}
 			// The value must be non-null and already in CurrentTranslations. Failures in setting

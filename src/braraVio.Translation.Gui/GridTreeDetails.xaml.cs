@@ -167,8 +167,7 @@ namespace braraVio.Translation.Gui
         if (GridViewObjectsDetails is null) return null;
         if (GridViewObjectsDetails.SelectedItem is null) return null;
 
-        var actObject = GridViewObjectsDetails.SelectedItem as TranslatedObject;
-        return actObject;
+        return GridViewObjectsDetails.SelectedItem as TranslatedObject;
       }
       set
       {

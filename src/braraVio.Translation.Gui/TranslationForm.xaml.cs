@@ -374,8 +374,7 @@ namespace braraVio.Translation.Gui
         /// </summary>
         private void GridTranslations_CurrentTranslationsChanged(object sender, EventArgs e)
         {
-            ObservableCollection<Core.Translation> selection = (ObservableCollection<Core.Translation>)sender;
-            CurrentTranslations = selection;
+            CurrentTranslations = (ObservableCollection<Core.Translation>)sender;
 
         }
 
@@ -562,9 +561,7 @@ namespace braraVio.Translation.Gui
                 if (primaryCultureComboBox == null)
                     return null;
 
-                CultureInfo ci = primaryCultureComboBox.SelectedItem as CultureInfo;
-
-                return ci;
+                return primaryCultureComboBox.SelectedItem as CultureInfo;
             }
             set
             {
@@ -591,9 +588,7 @@ namespace braraVio.Translation.Gui
                 if(secondaryCultureComboBox == null)
                     return null;
 
-                CultureInfo ci = secondaryCultureComboBox.SelectedItem as CultureInfo;
-
-                return ci;
+                return secondaryCultureComboBox.SelectedItem as CultureInfo;
             }
             set
             {
