@@ -376,14 +376,14 @@ namespace braraVio.Translation.Gui
         private SortedList<string, List<Property>> CreateDatabaseVbaFormTagsList()
         {
             var apc = _data.Apc as Apc;
-            var components = ((IApcProject)apc.Projects[1]).VBProject.VBComponents;
+            var components = apc.Projects[1].VBProject.VBComponents;
             return GetVbaFormTagList(components);
         }
 
         private SortedList<string, List<Microsoft.Vbe.Interop.Forms.Control>> CreateDatabaseVbaControlTagList()
         {
             var apc = _data.Apc as Apc;
-            var components = ((IApcProject)apc.Projects[1]).VBProject.VBComponents;
+            var components = apc.Projects[1].VBProject.VBComponents;
             return GetVbaControlTagList(components);
         }
 

@@ -1326,7 +1326,7 @@ namespace braraVio.Translation.Gui
 
         private bool VbaIsUnsaved()
         {
-            foreach (VBComponent c in ((VBIDE.VBProject)((BRADAVAN.Apc)_data.ApcObject).Projects[1].VBProject).VBComponents) // Just one project to reduce the amount of iterations
+            foreach (VBComponent c in ((BRADAVAN.Apc)_data.ApcObject).Projects[1].VBProject.VBComponents) // Just one project to reduce the amount of iterations
             {
                 // The first component that is not marked as saved ends the search with true.
                 if (!c.Saved)
@@ -2011,11 +2011,11 @@ namespace braraVio.Translation.Gui
                     // COMException with the code tested in each catch is absorbed without a
                     // message and ends that stage; any other exception goes to the outer handler,
                     // which shows it.
-                    BatchTransformVBAControls(((VBIDE.VBProject)((BRADAVAN.Apc)_data.Apc).Projects[1].VBProject).VBComponents, "VBA", log);
+                    BatchTransformVBAControls(((BRADAVAN.Apc)_data.Apc).Projects[1].VBProject.VBComponents, "VBA", log);
                     try
                     {
                         foreach (Document doc in _wordMacroTemplateList)
-                            BatchTransformVBAControls(((Microsoft.Vbe.Interop.VBProject)doc.VBProject).VBComponents as VBIDE.VBComponents, doc.Name, log);
+                            BatchTransformVBAControls(doc.VBProject.VBComponents as VBIDE.VBComponents, doc.Name, log);
                     }
                     catch (COMException exc)
                     {
