@@ -130,7 +130,7 @@ namespace braraVio.Translation.Gui
         /// </summary>
         private void IndexGetAllObjects()
         {
-            _fieldSaveCheckErrorMessagePrqs = CreatefieldSaveCheckErrorMessagePrqList();
+            _fieldSaveCheckErrorMessagePrqs = CreateFieldSaveCheckErrorMessagePrqList();
             _workspaceGroupTitlePrqs = CreateWorkspaceGroupTitlePrqList();
             _workspaceTitlePrqs = CreateWorkspaceTitlePrqList();
             _formControlPrqs = CreateFormControlPrqList();
@@ -149,7 +149,7 @@ namespace braraVio.Translation.Gui
         /// call are left out. The create-on-first-sight pattern used here and in the sibling
         /// builders lets many objects share one identifier key.
         /// </summary>
-        private SortedList<string, List<Field>> CreatefieldSaveCheckErrorMessagePrqList()
+        private SortedList<string, List<Field>> CreateFieldSaveCheckErrorMessagePrqList()
         {
             var identifierFieldList = new SortedList<string, List<Field>>();
             var request = default(ParserRequest);

@@ -991,7 +991,7 @@ namespace braraVio.Translation.Gui
             dbList.Add(database);
 
             // DbProperties
-            List<TranslatedObject> dbPropertierList = new List<TranslatedObject>();
+            List<TranslatedObject> dbPropertyList = new List<TranslatedObject>();
             foreach (Interop.DbServer.Property prop in _database.Properties)
             {
                 if (Tools.BelongToAddOn(prop.Name, addOn, _addOnList, false, false))
@@ -1010,21 +1010,21 @@ namespace braraVio.Translation.Gui
 
                         // Property entries are identified as "PROP.<name>", with the property
                         // value converted to text as their value.
-                        braraVio.Translation.Core.DbProperty dbPorperty = new braraVio.Translation.Core.DbProperty(prop.Name, "PROP." + prop.Name, prop.Value.ToString(), p, prop, _database);
+                        braraVio.Translation.Core.DbProperty dbProperty = new braraVio.Translation.Core.DbProperty(prop.Name, "PROP." + prop.Name, prop.Value.ToString(), p, prop, _database);
                         // Only properties with a parser request are coloured; a plain value keeps
                         // the colour set by the DbProperty constructor.
-                        if (dbPorperty.Prq1 != null) dbPorperty.BackgroundColor1 = ColorByExpression(dbPorperty.BackgroundColor1, dbPorperty.Prq1.Expression, "");
-                        dbPropertierList.Add(dbPorperty);
+                        if (dbProperty.Prq1 != null) dbProperty.BackgroundColor1 = ColorByExpression(dbProperty.BackgroundColor1, dbProperty.Prq1.Expression, "");
+                        dbPropertyList.Add(dbProperty);
                     }
                 }
             }
 
-            if (dbPropertierList.Count > 0)
+            if (dbPropertyList.Count > 0)
             {
-                CollectionItems dbPropertierCollection = new CollectionItems("Properties", dbPropertierList, "Value", "Resources\\Property.png");
-                dbPropertierCollection.ItemColor = GetTreeItemColor(dbPropertierList);
-                dbCollection.Children.Add(dbPropertierCollection);
-                dbCollection.ItemColor = GetColor(dbCollection.ItemColor, dbPropertierCollection.ItemColor);
+                CollectionItems dbPropertyCollection = new CollectionItems("Properties", dbPropertyList, "Value", "Resources\\Property.png");
+                dbPropertyCollection.ItemColor = GetTreeItemColor(dbPropertyList);
+                dbCollection.Children.Add(dbPropertyCollection);
+                dbCollection.ItemColor = GetColor(dbCollection.ItemColor, dbPropertyCollection.ItemColor);
             }
             // The final colour also takes in the database title entry, so a missing title
             // translation marks the whole node even when every property is done.
