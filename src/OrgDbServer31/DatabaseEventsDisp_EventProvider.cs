@@ -56,7 +56,7 @@ namespace OrgDbServer31
             m_ConnectionPointContainer.FindConnectionPoint(ref guidCustom, out pCP);
             // Kept so every later add handler advises on the same point and the remove handlers
             // can unadvise through it.
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
             // Starts empty; each successful add appends exactly one helper.
             m_aEventSinkHelpers = new ArrayList();
         }
