@@ -635,7 +635,7 @@ namespace braraVio.Translation.Gui
             return count;
         }
 
-        #region objcetLinkReplacers
+        #region objectLinkReplacers
         /// <summary>
         /// For each old identifier with an entry in the index, rewrites every field filed under it.
         /// The count rises once per object, not once per occurrence of the identifier in the

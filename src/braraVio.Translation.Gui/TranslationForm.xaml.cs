@@ -1340,17 +1340,17 @@ namespace braraVio.Translation.Gui
         /// </summary>
         private void SaveWordFiles()
         {
-            Microsoft.Office.Interop.Word.Application mwa = null;
+            Microsoft.Office.Interop.Word.Application wordApp = null;
             object saveChanges = true;
             object missing = Type.Missing;
-            foreach (Document m in _wordMacroTemplateList)
+            foreach (Document doc in _wordMacroTemplateList)
             {
-                if (mwa == null)
-                    mwa = m.Application;
+                if (wordApp == null)
+                    wordApp = doc.Application;
                 // The full name is the folder and the file name joined by a backslash.
-                object filename = m.Path + @"\" + m.Name;
-                if (!m.Saved)
-                    m.SaveAs(ref filename, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+                object filename = doc.Path + @"\" + doc.Name;
+                if (!doc.Saved)
+                    doc.SaveAs(ref filename, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
             }
 
         }
@@ -1365,19 +1365,19 @@ namespace braraVio.Translation.Gui
         {
             try
             {
-                Microsoft.Office.Interop.Word.Application mwa = null;
+                Microsoft.Office.Interop.Word.Application wordApp = null;
                 object saveChanges = true;
                 object missing = Type.Missing;
-                foreach (Document m in _wordMacroTemplateList)
+                foreach (Document doc in _wordMacroTemplateList)
                 {
-                    if (mwa == null)
-                        mwa = m.Application;
-                    m.Close(ref saveChanges, ref missing, ref missing);
+                    if (wordApp == null)
+                        wordApp = doc.Application;
+                    doc.Close(ref saveChanges, ref missing, ref missing);
                 }
-                if (mwa != null)
+                if (wordApp != null)
                 {
-                    mwa.Quit(ref saveChanges, ref missing, ref missing);
-                    while (Marshal.IsComObject(mwa) && Marshal.FinalReleaseComObject(mwa) != 0){}
+                    wordApp.Quit(ref saveChanges, ref missing, ref missing);
+                    while (Marshal.IsComObject(wordApp) && Marshal.FinalReleaseComObject(wordApp) != 0){}
                     System.GC.Collect();
                     System.GC.WaitForPendingFinalizers();
                 }
