@@ -9,11 +9,11 @@ namespace BRADAVAN
         public ApcIdeEvents_ToolbarResetEventHandler m_ToolbarResetDelegate;
         public int m_dwCookie;
 
-        public void ShowHide(bool a)
+        public void ShowHide(bool visible)
         {
             if (this.m_ShowHideDelegate != null)
             {
-                this.m_ShowHideDelegate(a);
+                this.m_ShowHideDelegate(visible);
             }
         }
 

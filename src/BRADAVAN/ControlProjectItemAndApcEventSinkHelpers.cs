@@ -52,12 +52,12 @@ namespace BRADAVAN
             }
         }
 
-        public void CreateInstance(ref object a)
+        public void CreateInstance(ref object instance)
         {
             ApcProjectItemEvents_CreateInstanceEventHandler createInstanceEvent = this.m_CreateInstanceDelegate;
             if (createInstanceEvent != null)
             {
-                createInstanceEvent(ref a);
+                createInstanceEvent(ref instance);
             }
         }
 
@@ -70,12 +70,12 @@ namespace BRADAVAN
             }
         }
 
-        public void InstanceCreated(object a)
+        public void InstanceCreated(object instance)
         {
             ApcProjectItemEvents_InstanceCreatedEventHandler instanceCreatedEvent = this.m_InstanceCreatedDelegate;
             if (instanceCreatedEvent != null)
             {
-                instanceCreatedEvent(a);
+                instanceCreatedEvent(instance);
             }
         }
 
@@ -144,84 +144,84 @@ namespace BRADAVAN
             }
         }
 
-        public void BeforeModalDialog(Project a)
+        public void BeforeModalDialog(Project project)
         {
             ApcEvents_BeforeModalDialogEventHandler beforeModalDialogEvent = this.m_BeforeModalDialogDelegate;
             if (beforeModalDialogEvent != null)
             {
-                beforeModalDialogEvent(a);
+                beforeModalDialogEvent(project);
             }
         }
 
-        public void AfterModalDialog(Project a)
+        public void AfterModalDialog(Project project)
         {
             ApcEvents_AfterModalDialogEventHandler afterModalDialogEvent = this.m_AfterModalDialogDelegate;
             if (afterModalDialogEvent != null)
             {
-                afterModalDialogEvent(a);
+                afterModalDialogEvent(project);
             }
         }
 
-        public void Activate(ref bool a)
+        public void Activate(ref bool activate)
         {
             ApcEvents_ActivateEventHandler activateEvent = this.m_ActivateDelegate;
             if (activateEvent != null)
             {
-                activateEvent(ref a);
+                activateEvent(ref activate);
             }
         }
 
-        public void NameChange(Project a, string b)
+        public void NameChange(Project project, string oldName)
         {
             ApcEvents_NameChangeEventHandler nameChangeEvent = this.m_NameChangeDelegate;
             if (nameChangeEvent != null)
             {
-                nameChangeEvent(a, b);
+                nameChangeEvent(project, oldName);
             }
         }
 
-        public void OpenProject(string a, Project b, ref Project c)
+        public void OpenProject(string projectFileName, Project referencingProject, ref Project project)
         {
             ApcEvents_OpenProjectEventHandler openProjectEvent = this.m_OpenProjectDelegate;
             if (openProjectEvent != null)
             {
-                openProjectEvent(a, b, ref c);
+                openProjectEvent(projectFileName, referencingProject, ref project);
             }
         }
 
-        public void ShowHelp(string a, int b, int c, bool d, ref bool e)
+        public void ShowHelp(string helpFileName, int command, int commandData, bool isWinHelp, ref bool showHelp)
         {
             ApcEvents_ShowHelpEventHandler showHelpEvent = this.m_ShowHelpDelegate;
             if (showHelpEvent != null)
             {
-                showHelpEvent(a, b, c, d, ref e);
+                showHelpEvent(helpFileName, command, commandData, isWinHelp, ref showHelp);
             }
         }
 
-        public void FindFile(string a, ref string b)
+        public void FindFile(string fileName, ref string fullPath)
         {
             ApcEvents_FindFileEventHandler findFileEvent = this.m_FindFileDelegate;
             if (findFileEvent != null)
             {
-                findFileEvent(a, ref b);
+                findFileEvent(fileName, ref fullPath);
             }
         }
 
-        public void CreateMacro(string a, Scope b, string c, ref bool d)
+        public void CreateMacro(string procedureName, Scope currentScope, string description, ref bool created)
         {
             ApcEvents_CreateMacroEventHandler createMacroEvent = this.m_CreateMacroDelegate;
             if (createMacroEvent != null)
             {
-                createMacroEvent(a, b, c, ref d);
+                createMacroEvent(procedureName, currentScope, description, ref created);
             }
         }
 
-        public void HostCheckReference(bool a, string b, ref int c, ref int d)
+        public void HostCheckReference(bool saving, string libraryGuid, ref int majorVersion, ref int minorVersion)
         {
             ApcEvents_HostCheckReferenceEventHandler hostCheckReferenceEvent = this.m_HostCheckReferenceDelegate;
             if (hostCheckReferenceEvent != null)
             {
-                hostCheckReferenceEvent(a, b, ref c, ref d);
+                hostCheckReferenceEvent(saving, libraryGuid, ref majorVersion, ref minorVersion);
             }
         }
 

@@ -99,12 +99,12 @@ namespace BRADAVAN
             }
         }
 
-        public void NameChange(ProjectItem projectItem, string name)
+        public void NameChange(ProjectItem projectItem, string oldName)
         {
             ApcProjectEvents_NameChangeEventHandler apcProjectEvents_NameChangeEventHandler = this.m_NameChangeDelegate;
             if (apcProjectEvents_NameChangeEventHandler != null)
             {
-                apcProjectEvents_NameChangeEventHandler.Invoke(projectItem, name);
+                apcProjectEvents_NameChangeEventHandler.Invoke(projectItem, oldName);
                 return;
             }
         }
@@ -141,15 +141,15 @@ namespace BRADAVAN
 
         /// <summary>
         /// Because item is passed by ref, a handler may replace it, and the caller sees the new
-        /// reference after return; with no handler set, item stays as the caller passed it. kind is
+        /// reference after return; with no handler set, item stays as the caller passed it. id is
         /// forwarded without interpretation.
         /// </summary>
-        public void OpenProjectItem(string name, int kind, ref object item)
+        public void OpenProjectItem(string name, int id, ref object item)
         {
             ApcProjectEvents_OpenProjectItemEventHandler apcProjectEvents_OpenProjectItemEventHandler = this.m_OpenProjectItemDelegate;
             if (apcProjectEvents_OpenProjectItemEventHandler != null)
             {
-                apcProjectEvents_OpenProjectItemEventHandler.Invoke(name, kind, ref item);
+                apcProjectEvents_OpenProjectItemEventHandler.Invoke(name, id, ref item);
                 return;
             }
         }
