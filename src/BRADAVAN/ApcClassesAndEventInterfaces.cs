@@ -34,11 +34,11 @@ namespace BRADAVAN {
 		public virtual extern int AdviseApcEvents([In][MarshalAs(UnmanagedType.Interface)] IApcEvents EventSink);
 		[DispId(1610743872)]
 		public virtual extern void UnadviseApcEvents([In] int Cookie);
-		[TypeLibFunc((short)64)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[DispId(1610743873)]
 		public virtual extern int AdviseLegacyEvents([In][MarshalAs(UnmanagedType.Interface)] IApcLegacyEvents LegacyEvents);
 		[DispId(1610743874)]
-		[TypeLibFunc((short)64)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		public virtual extern void UnadviseLegacyEvents([In] int Cookie);
 		[DispId(1610743875)]
 		public virtual extern AxSecurityLevel ShowSecurityLevelDialog();
@@ -70,7 +70,7 @@ namespace BRADAVAN {
 	}
 
 	[ComImport]
-	[InterfaceType(2)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[TypeLibType((short)4112)]
 	[Guid("0FA14929-726C-4CB3-A3AD-7F0BFCAE46B0")]
 	public interface ApcControlEvents {
@@ -83,7 +83,7 @@ namespace BRADAVAN {
 	public delegate void ApcControlEvents_ActivateEventHandler();
 
 	[ComImport]
-	[InterfaceType(2)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[TypeLibType((short)4112)]
 	[Guid("FCB69B5B-A5AB-4CF7-8073-B515638A2B98")]
 	public interface ApcEvents {
@@ -170,46 +170,46 @@ namespace BRADAVAN {
 	[ComImport]
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComSourceInterfaces("BRADAVAN.ApcExtenderEvents64\0\0")]
-	[TypeLibType((short)16)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[Guid("805A6343-18B0-430C-B2C7-97F08C2F43EC")]
 	public class ApcExtender64Class : ApcExtenderDisp64, ApcExtender64, ApcExtenderEvents64_Event {
 		[PreserveSig]
-		[TypeLibFunc((short)64)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[DispId(-801)]
 		public virtual extern void Delete();
 		[PreserveSig]
 		[DispId(-804)]
-		[TypeLibFunc((short)64)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		public virtual extern void Index();
 	}
 
 	[ComImport]
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComSourceInterfaces("BRADAVAN.ApcExtenderEvents\0\0")]
-	[TypeLibType((short)16)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[Guid("EAB38D5E-26DC-11D2-98C0-00104B24170B")]
 	public class ApcExtenderClass : ApcExtenderDisp, ApcExtender, ApcExtenderEvents_Event {
 		[DispId(-801)]
 		[PreserveSig]
-		[TypeLibFunc((short)64)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		public virtual extern void Delete();
-		[TypeLibFunc((short)64)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[PreserveSig]
 		[DispId(-804)]
 		public virtual extern void Index();
 	}
 
-	[InterfaceType(2)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[Guid("EAB38D5C-26DC-11D2-98C0-00104B24170B")]
 	[TypeLibType((short)4112)]
 	[ComImport]
 	public interface ApcExtenderDisp {
 		[DispId(-801)]
 		[PreserveSig]
-		[TypeLibFunc((short)64)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		void Delete();
 		[PreserveSig]
-		[TypeLibFunc((short)64)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[DispId(-804)]
 		void Index();
 	}
@@ -217,14 +217,14 @@ namespace BRADAVAN {
 	[ComImport]
 	[Guid("16E1F945-3B74-4D61-B181-A7DCDC969F22")]
 	[TypeLibType((short)4112)]
-	[InterfaceType(2)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ApcExtenderDisp64 {
 		[DispId(-801)]
 		[PreserveSig]
-		[TypeLibFunc((short)64)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		void Delete();
 		[PreserveSig]
-		[TypeLibFunc((short)64)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[DispId(-804)]
 		void Index();
 	}
@@ -248,14 +248,14 @@ namespace BRADAVAN {
 		public virtual extern Storage OpenStorageInMemory([In][MarshalAs(UnmanagedType.Struct)] object byteArray, [In] AxAccessMode AccessMode = (AxAccessMode)0);
 		[DispId(1610743812)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		[TypeLibFunc((short)64)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		public virtual extern Storage WrapStorage([In][MarshalAs(UnmanagedType.IUnknown)] object pSource);
 	}
 
 	[ComImport]
 	[Guid("1D9E2F1C-BACD-431D-991F-07854D263FCD")]
 	[TypeLibType((short)4112)]
-	[InterfaceType(2)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ApcIdeEvents {
 		[DispId(10)]
 		[PreserveSig]

@@ -29,7 +29,7 @@ namespace BRADAVAN
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern IEnumerator GetEnumerator();
     }
 
@@ -81,7 +81,7 @@ namespace BRADAVAN
         public virtual extern Control get_ItemByID([In] int ID);
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern IEnumerator GetEnumerator();
         [DispId(1610743816)]
@@ -89,17 +89,17 @@ namespace BRADAVAN
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern Control Add([MarshalAs(UnmanagedType.IDispatch), In] object HostControl, [Optional][MarshalAs(UnmanagedType.IDispatch), In][IDispatchConstant] object Extender, [In] AxControlFlag Flags = AxControlFlag.axControlNormal);
         [DispId(1610743817)]
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern Control AddByGuid([In] Guid guid, [Optional][MarshalAs(UnmanagedType.IDispatch), In][IDispatchConstant] object Extender, [In] AxControlFlag Flags = AxControlFlag.axControlNormal);
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [DispId(1610743818)]
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern Control AddByProgID([MarshalAs(UnmanagedType.BStr), In] string ProgID, [Optional][MarshalAs(UnmanagedType.IDispatch), In][IDispatchConstant] object Extender, [In] AxControlFlag Flags = AxControlFlag.axControlNormal);
         [DispId(1610743819)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void LoadControl([In] int ID);
         [DispId(1610743820)]
@@ -173,11 +173,11 @@ namespace BRADAVAN
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610743872)]
         void UnadviseApcEvents([In] int Cookie);
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(1610743873)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         int AdviseLegacyEvents([MarshalAs(UnmanagedType.Interface), In] IApcLegacyEvents LegacyEvents);
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(1610743874)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void UnadviseLegacyEvents([In] int Cookie);
@@ -209,7 +209,7 @@ namespace BRADAVAN
     [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
     public interface IApcCategories : IEnumerable
     {
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [DispId(-4)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
@@ -251,7 +251,7 @@ namespace BRADAVAN
         [DispId(1610743811)]
         void Remove([In][MarshalAs(UnmanagedType.Struct)] ref object Index);
         [DispId(-4)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
@@ -265,36 +265,36 @@ namespace BRADAVAN
         [DispId(1610743808)]
         int ModalState
         {
-            [TypeLibFunc(1)]
+            [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
             [DispId(1610743808)]
             [MethodImpl(MethodImplOptions.InternalCall)]
             get;
-            [TypeLibFunc(1)]
+            [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
             [MethodImpl(MethodImplOptions.InternalCall)]
             [param: In]
             [DispId(1610743808)]
             set;
         }
 
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [DispId(1610743810)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         int DoIdle([In] AxIdleFlag IdleFlag);
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [DispId(1610743811)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         int ContinueMessageLoop([In] int bPushedByHost);
         [DispId(1610743812)]
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void HostActivate();
         [DispId(1610743813)]
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void WaitForMessage();
         [DispId(1610743814)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         int PreTranslateMessage([In] IntPtr pMsg);
     }
 

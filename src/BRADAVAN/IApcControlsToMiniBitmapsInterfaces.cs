@@ -18,7 +18,7 @@ namespace BRADAVAN
         [SpecialName]
         [DispId(1610743814)]
         Control get_ItemByID([In] int ID);
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
@@ -28,17 +28,17 @@ namespace BRADAVAN
         [DispId(1610743816)]
         Control Add([In][MarshalAs(UnmanagedType.IDispatch)] object HostControl, [Optional][In][MarshalAs(UnmanagedType.IDispatch)][IDispatchConstant] object Extender, [In] AxControlFlag Flags = AxControlFlag.axControlNormal);
         [return: MarshalAs(UnmanagedType.Interface)]
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610743817)]
         Control AddByGuid([In] Guid guid, [Optional][In][MarshalAs(UnmanagedType.IDispatch)][IDispatchConstant] object Extender, [In] AxControlFlag Flags = AxControlFlag.axControlNormal);
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [DispId(1610743818)]
         Control AddByProgID([In][MarshalAs(UnmanagedType.BStr)] string ProgID, [Optional][In][MarshalAs(UnmanagedType.IDispatch)][IDispatchConstant] object Extender, [In] AxControlFlag Flags = AxControlFlag.axControlNormal);
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(1610743819)]
         void LoadControl([In] int ID);
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -48,8 +48,8 @@ namespace BRADAVAN
 
     [ComImport]
     [Guid("94082FF5-AEC1-4585-81A3-CB973935C9D9")]
-    [InterfaceType(1)]
-    [TypeLibType(16)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface IApcEvents
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -109,11 +109,11 @@ namespace BRADAVAN
             [return: MarshalAs(UnmanagedType.IUnknown)]
             get;
         }
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Delete();
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void Index();
     }
 
@@ -146,11 +146,11 @@ namespace BRADAVAN
             [return: MarshalAs(UnmanagedType.IUnknown)]
             get;
         }
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Delete();
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void Index();
     }
 
@@ -177,7 +177,7 @@ namespace BRADAVAN
         Storage OpenStorageInMemory([In][MarshalAs(UnmanagedType.Struct)] object byteArray, [In] AxAccessMode AccessMode = AxAccessMode.axAccessReadWrite);
         [DispId(1610743812)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         Storage WrapStorage([In][MarshalAs(UnmanagedType.IUnknown)] object pSource);
     }
@@ -221,8 +221,8 @@ namespace BRADAVAN
 
     [ComImport]
     [Guid("CF3C13A0-B7C9-4A9B-BFAC-BF2C7843D1FE")]
-    [TypeLibType(16)]
-    [InterfaceType(1)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IApcIdeEvents
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -239,7 +239,7 @@ namespace BRADAVAN
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(-4)]
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         new IEnumerator GetEnumerator();
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610743816)]
@@ -335,7 +335,7 @@ namespace BRADAVAN
     [Guid("4EED7229-639C-49C0-B96D-4BD250881CF1")]
     public interface IApcMiniBitmaps : IEnumerable
     {
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]

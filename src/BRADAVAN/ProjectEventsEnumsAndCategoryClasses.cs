@@ -299,7 +299,7 @@ namespace BRADAVAN
         axHelpHTML = 0
     }
 
-    [Guid("3CAA0CD4-7F45-4637-BC12-702558519440"), TypeLibType(0x200)]
+    [Guid("3CAA0CD4-7F45-4637-BC12-702558519440"), TypeLibType(TypeLibTypeFlags.FRestricted)]
     public enum AxIdleFlag
     {
         axIdlePriority = 4,
@@ -307,7 +307,7 @@ namespace BRADAVAN
         axIdlePeriodic = 1
     }
 
-    [Guid("9A1054BA-C393-4A40-8CDF-514DA90873D3"), TypeLibType(0x200)]
+    [Guid("9A1054BA-C393-4A40-8CDF-514DA90873D3"), TypeLibType(TypeLibTypeFlags.FRestricted)]
     public enum AxMessageLoopReason
     {
         axMsgLoopDoEvents = 1,
