@@ -71,7 +71,7 @@ namespace BRADAVAN {
 
 	[ComImport]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-	[TypeLibType((short)4112)]
+	[TypeLibType(4112)]
 	[Guid("0FA14929-726C-4CB3-A3AD-7F0BFCAE46B0")]
 	public interface ApcControlEvents {
 		[DispId(1)]
@@ -84,7 +84,7 @@ namespace BRADAVAN {
 
 	[ComImport]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-	[TypeLibType((short)4112)]
+	[TypeLibType(4112)]
 	[Guid("FCB69B5B-A5AB-4CF7-8073-B515638A2B98")]
 	public interface ApcEvents {
 		[DispId(1)]
@@ -201,7 +201,7 @@ namespace BRADAVAN {
 
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[Guid("EAB38D5C-26DC-11D2-98C0-00104B24170B")]
-	[TypeLibType((short)4112)]
+	[TypeLibType(4112)]
 	[ComImport]
 	public interface ApcExtenderDisp {
 		[DispId(-801)]
@@ -216,7 +216,7 @@ namespace BRADAVAN {
 
 	[ComImport]
 	[Guid("16E1F945-3B74-4D61-B181-A7DCDC969F22")]
-	[TypeLibType((short)4112)]
+	[TypeLibType(4112)]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ApcExtenderDisp64 {
 		[DispId(-801)]
@@ -232,7 +232,7 @@ namespace BRADAVAN {
 	[ComImport]
 	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("531D8306-9EE0-449D-BBF3-9C301CE9CC5A")]
-	[TypeLibType((short)11)]
+	[TypeLibType(11)]
 	public class ApcGlobalClass : IApcGlobal, ApcGlobal {
 		[DispId(1610743808)]
 		[return: MarshalAs(UnmanagedType.Interface)]
@@ -254,7 +254,7 @@ namespace BRADAVAN {
 
 	[ComImport]
 	[Guid("1D9E2F1C-BACD-431D-991F-07854D263FCD")]
-	[TypeLibType((short)4112)]
+	[TypeLibType(4112)]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ApcIdeEvents {
 		[DispId(10)]
